@@ -1,0 +1,19 @@
+using GARNODOR.BusinessObject.Resources;
+using GARNODOR.BusinessObject.Validation.Resources;
+using GARNODOR.Entities;
+using DaldeZo.Library.Validation;
+
+namespace GARNODOR.BusinessObject.Validation
+{
+    /// <summary>
+    /// There are no rules. Validate resets the errors and reports valid.
+    /// </summary>
+    public class ServiceTypeValidation : ValidationService<ServiceTypeEntity>
+    {
+        public override bool Validate(ServiceTypeEntity itemToValidate)
+        {
+            this.Clear();
+            return IsValid;
+        }
+    }
+}

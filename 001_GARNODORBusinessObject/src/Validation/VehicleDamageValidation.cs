@@ -1,0 +1,49 @@
+using GARNODOR.BusinessObject.Validation.Resources;
+using GARNODOR.Entities;
+using DaldeZo.Library.Validation;
+using System;
+
+namespace GARNODOR.BusinessObject.Validation
+{
+    /// <summary>
+    /// Checks a damage entry. Kind, position and side must each fall within their enum bounds.
+    /// </summary>
+    public class VehicleDamageValidation : ValidationService<VehicleDamageEntity>
+    {
+        public override bool Validate(VehicleDamageEntity itemToValidate)
+        {
+            this.Clear();
+            ValidateKind(itemToValidate.Kind, nameof(itemToValidate.Kind));
+            ValidatePosition(itemToValidate.Position, nameof(itemToValidate.Position));
+            ValidateSide(itemToValidate.Side, nameof(itemToValidate.Side));
+            return IsValid;
+         
+        }
+
+        private void ValidateKind(DamageKind itemToValidate,string propertyName)
+        {
+            // Three upper bounds are applied in turn. Any value above the smallest of them adds a
+            // Kind error, and it may add more than one.
+            ValidateByteLower((byte)itemToValidate, Convert.ToByte(DamageKind.UNKNOWN), propertyName, VehicleDamageValidationResource.Kind_Required);
+            ValidateByteUpper((byte)itemToValidate, Convert.ToByte(DamageKind.DEPRECIATIVE), propertyName, VehicleDamageValidationResource.Kind_Required);
+            ValidateByteUpper((byte)itemToValidate, Convert.ToByte(DamageKind.BOTH_TYPE), propertyName, VehicleDamageValidationResource.Kind_Required);
+            ValidateByteUpper((byte)itemToValidate, Convert.ToByte(DamageKind.MAINTENANCE), propertyName, VehicleDamageValidationResource.Kind_Required);
+        }
+
+        private void ValidatePosition(DamagePosition itemToValidate, string propertyName)
+        {
+            // Position is checked against both UNKNOWN and BAD_PARK as upper bounds, so the
+            // smaller one is the effective limit.
+            ValidateByteLower((byte)itemToValidate, Convert.ToByte(DamagePosition.ERROR), propertyName, VehicleDamageValidationResource.Position_Required);
+            ValidateByteUpper((byte)itemToValidate, Convert.ToByte(DamagePosition.UNKNOWN), propertyName, VehicleDamageValidationResource.Position_Required);
+            ValidateByteUpper((byte)itemToValidate, Convert.ToByte(DamagePosition.BAD_PARK), propertyName, VehicleDamageValidationResource.Position_Required);
+        }
+
+        private void ValidateSide(DamageSide itemToValidate, string propertyName)
+        {
+            ValidateByteLower((byte)itemToValidate, Convert.ToByte(DamageSide.ERROR), propertyName, VehicleDamageValidationResource.Side_Required);
+            // A side above UNKNOWN reports the position message, not the side one.
+            ValidateByteUpper((byte)itemToValidate, Convert.ToByte(DamageSide.UNKNOWN), propertyName, VehicleDamageValidationResource.Position_Required);
+        }
+    }
+}

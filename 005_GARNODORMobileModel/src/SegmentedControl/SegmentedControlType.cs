@@ -1,0 +1,12 @@
+namespace GARNODOR.Mobile.Model.SegmentedControl
+{
+    /// <summary>
+    /// Visual style of a segmented selector.
+    /// </summary>
+    public enum SegmentedControlType
+    {
+        RoundedEdges = 0,
+        StraightEdges = 1,
+        Rounded = 2
+    }
+}

@@ -1,0 +1,62 @@
+using System;
+using System.Text;
+using GARNODOR.Mobile.Model.Popin;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace GARNODOR.Mobile.View.Control
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class LabelImageRightWithTraduction : StackLayout
+    {
+        public static readonly BindableProperty PopinGenericLabelImageButtonProperty =
+            BindableProperty.Create(propertyName: nameof(PopinGenericLabelImageButton),
+                                    returnType: typeof(PopinGenericLabelImageButton),
+                                    declaringType: typeof(LabelImageRightWithTraduction),
+                                    defaultValue: null,
+                                    defaultBindingMode: BindingMode.OneWay,
+                                    propertyChanged: UpdatePopinGenericLabelImageButton);
+
+        public LabelImageRightWithTraduction() : base()
+        {
+            InitializeComponent();
+        }
+
+        public PopinGenericLabelImageButton PopinGenericLabelImageButton
+        {
+            get { return ((PopinGenericLabelImageButton)GetValue(PopinGenericLabelImageButtonProperty)); }
+            set { SetValue(PopinGenericLabelImageButtonProperty, value); }
+        }
+
+        private static void UpdatePopinGenericLabelImageButton(BindableObject bindable, Object oldValue, Object newValue)
+        {
+            LabelImageRightWithTraduction labelWithImage = bindable as LabelImageRightWithTraduction;
+            PopinGenericLabelImageButton popinGenericLabelImageButton = (PopinGenericLabelImageButton)newValue;
+            // A null value leaves the image, command and text from the previous value in place.
+            if (popinGenericLabelImageButton != null)
+            {
+                labelWithImage.RightImage.Source = popinGenericLabelImageButton.ButtonImageSource;
+
+                //Add comman on image
+                TapGestureRecognizer tapGestureRecognizerView = new TapGestureRecognizer() { Command = popinGenericLabelImageButton.ButtonCommand };
+                // The recognizer is added, not swapped: each non-null value attaches one more, and
+                // earlier ones stay on the image.
+                labelWithImage.RightImage.GestureRecognizers.Add(tapGestureRecognizerView);
+
+                // Without a value, Label is a resource key; with no entry the key itself is shown,
+                // e.g. untranslated key "Foo" displays "Foo".
+                if (string.IsNullOrEmpty(popinGenericLabelImageButton.LabelValue))
+                {
+                    string ifNotFoundLabel = Resx.AppResources.ResourceManager.GetString(popinGenericLabelImageButton.Label, Resx.AppResources.Culture);
+                    labelWithImage.Label.Text = !string.IsNullOrEmpty(ifNotFoundLabel) ? ifNotFoundLabel : popinGenericLabelImageButton.Label;
+                }
+                else
+                {
+                    // The resource here is a format string whose {0} receives LabelValue; a
+                    // missing key hands string.Format a null format, which throws.
+                    labelWithImage.Label.Text = string.Format(Resx.AppResources.ResourceManager.GetString(popinGenericLabelImageButton.Label, Resx.AppResources.Culture), popinGenericLabelImageButton.LabelValue);
+                }
+            }
+        }
+    }
+}

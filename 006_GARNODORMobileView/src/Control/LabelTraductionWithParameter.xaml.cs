@@ -1,0 +1,53 @@
+using System;
+using GARNODOR.Mobile.Model.Popin;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace GARNODOR.Mobile.View.Control
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class LabelTraductionWithParameter : StackLayout
+    {
+        public static readonly BindableProperty PopinGenericLabelProperty =
+            BindableProperty.Create(propertyName: nameof(PopinGenericLabel),
+                                    returnType: typeof(PopinGenericLabel),
+                                    declaringType: typeof(LabelTraductionWithParameter),
+                                    defaultValue: null,
+                                    defaultBindingMode: BindingMode.OneWay,
+                                    propertyChanged: UpdatePopinGenericLabelImageButton);
+
+        public LabelTraductionWithParameter() : base()
+        {
+            InitializeComponent();
+        }
+
+        public PopinGenericLabel PopinGenericLabel
+        {
+            get { return ((PopinGenericLabel)GetValue(PopinGenericLabelProperty)); }
+            set { SetValue(PopinGenericLabelProperty, value); }
+        }
+
+        private static void UpdatePopinGenericLabelImageButton(BindableObject bindable, Object oldValue, Object newValue)
+        {
+            LabelTraductionWithParameter labelWithImage = bindable as LabelTraductionWithParameter;
+            PopinGenericLabel popinGenericLabel = (PopinGenericLabel)newValue;
+            // A null value leaves the current text as it was.
+            if (popinGenericLabel != null)
+            {
+                // With no value, Label is a resource key, and the key itself is shown when no
+                // translation exists.
+                if (string.IsNullOrEmpty(popinGenericLabel.LabelValue))
+                {
+                    string ifNotFoundLabel = Resx.AppResources.ResourceManager.GetString(popinGenericLabel.Label, Resx.AppResources.Culture);
+                    labelWithImage.Label.Text = !string.IsNullOrEmpty(ifNotFoundLabel) ? ifNotFoundLabel : popinGenericLabel.Label;
+                }
+                else
+                {
+                    // The translation is a format string whose {0} receives LabelValue; a missing
+                    // key gives string.Format a null format, which throws ArgumentNullException.
+                    labelWithImage.Label.Text = string.Format(Resx.AppResources.ResourceManager.GetString(popinGenericLabel.Label, Resx.AppResources.Culture), popinGenericLabel.LabelValue);
+                }
+            }
+        }
+    }
+}

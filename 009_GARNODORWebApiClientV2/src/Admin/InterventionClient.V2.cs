@@ -1,0 +1,144 @@
+using GARNODOR.BusinessObject;
+using DaldeZo.Library.WebApi.Client;
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+
+namespace GARNODOR.WebApi.Client.V2.Admin
+{
+    /// <summary>
+    /// Client for interventions. No method here guards against an empty body, so that case is left
+    /// to Deserialize.
+    /// </summary>
+    public class InterventionClient : BaseClient
+    {
+        public InterventionClient(string baseUri, string token)
+            : base(baseUri, "V2/GARNODOR/Admin/Interventions", token)
+        {
+        }
+
+        public async Task<Intervention> ChangeTransferToUninstall(Intervention itemToUpdate)
+        {
+            string view = await WebApiClient.Post("TransferToUninstall", itemToUpdate);
+            return view.Deserialize<Intervention>();
+        }
+
+        public async Task<Intervention> Create(Intervention itemToCreate)
+        {
+            string view = await WebApiClient.Post(string.Empty, itemToCreate);
+            return view.Deserialize<Intervention>();
+        }
+
+        /// <summary>
+        /// The comment is put into the query without URL encoding, so characters such as &amp; or #
+        /// in it would split or cut off the query.
+        /// </summary>
+        public async Task<Intervention> Delete(int id, string comment)
+        {
+            string view = await WebApiClient.DeleteFromQuery(id.ToString(), $"?comment={comment}");
+            return view.Deserialize<Intervention>();
+        }
+
+        /// <summary>
+        /// A null date formats as empty, giving for example startDate=&amp;endDate=... A set date
+        /// uses the round-trip "o" format, such as 2020-01-31T00:00:00.0000000.
+        /// </summary>
+        public async Task<InterventionExport> ExportInterventions(DateTime? startDate, DateTime? endDate, short customerId, bool needNotPlanned, bool needPlanned)
+        {
+            // Parameters are joined with &; the last one has no trailing separator.
+            string query = "?";
+            query += $"startDate={startDate:o}&";
+            query += $"endDate={endDate:o}&";
+            query += $"customerId={customerId}&";
+            query += $"needNotPlanned={needNotPlanned}&";
+            query += $"needPlanned={needPlanned}";
+
+            string view = await WebApiClient.GetFromQuery("ExportInterventions", query);
+            return view.Deserialize<InterventionExport>();
+        }
+
+        /// <summary>
+        /// deepLoading is sent as True or False, the way bool.ToString writes it.
+        /// </summary>
+        public async Task<Intervention> Get(int id, bool deepLoading)
+        {
+            string view = await WebApiClient.GetFromQuery(id.ToString(), $"?deepLoading={deepLoading}");
+            return view.Deserialize<Intervention>();
+        }
+
+        public async Task<List<ObjectHistoric>> GetHistoric(int id)
+        {
+            string view = await WebApiClient.Get(id + "/Historic");
+            return view.Deserialize<List<ObjectHistoric>>();
+        }
+
+        public async Task<Intervention> GetInterventionFromVehicleId(int vehicleId)
+        {
+            string view = await WebApiClient.GetFromQuery("GetInterventionFromVehicleId/" + vehicleId.ToString(), string.Empty);
+            return view.Deserialize<Intervention>();
+        }
+
+        public async Task<Intervention> GetInterventionFromVehicleIdWithRenting(int vehicleId)
+        {
+            string view = await WebApiClient.GetFromQuery("GetInterventionFromVehicleIdWithRenting/" + vehicleId.ToString(), string.Empty);
+            return view.Deserialize<Intervention>();
+        }
+
+        public async Task<List<InterventionsStatistics>> GetStatistics()
+        {
+            string view = await WebApiClient.Get("Statistics");
+            return view.Deserialize<List<InterventionsStatistics>>();
+        }
+
+        /// <summary>
+        /// Both dates are required here and formatted with "o"; the route is empty, while ListLight
+        /// uses its own route with the same query.
+        /// </summary>
+        public async Task<List<InterventionLightForList>> List(DateTime startDate, DateTime endDate)
+        {
+            string query = "?";
+            query += $"startDate={startDate:o}&";
+            query += $"endDate={endDate:o}";
+
+            string view = await WebApiClient.GetFromQuery(string.Empty, query);
+            return view.Deserialize<List<InterventionLightForList>>();
+        }
+
+        public async Task<List<InterventionLightForList>> ListLight(DateTime startDate, DateTime endDate)
+        {
+            string query = "?";
+            query += $"startDate={startDate:o}&";
+            query += $"endDate={endDate:o}";
+
+            string view = await WebApiClient.GetFromQuery("ListLight", query);
+            return view.Deserialize<List<InterventionLightForList>>();
+        }
+
+        public async Task<InterventionExport> ListNotPlanned()
+        {
+            string view = await WebApiClient.Get("ListNotPlanned");
+            return view.Deserialize<InterventionExport>();
+        }
+
+        public async Task<List<Intervention>> ListOrderedByCreatedDateOrUpdatedDate()
+        {
+            string view = await WebApiClient.Get("ListInterventionOrderedByCreatedDateOrUpdatedDate", string.Empty);
+            return view.Deserialize<List<Intervention>>();
+        }
+
+        public async Task<Intervention> Update(int id, Intervention itemToUpdate)
+        {
+            string view = await WebApiClient.Put(id.ToString(), itemToUpdate);
+            return view.Deserialize<Intervention>();
+        }
+
+        /// <summary>
+        /// isCreation is passed as an extra argument in the text form of bool.ToString.
+        /// </summary>
+        public async Task<Intervention> ChangeToNoShow(Intervention itemToUpdate, bool isCreation = false)
+        {
+            string view = await WebApiClient.Post("ChangeToNoShow", itemToUpdate, isCreation.ToString());
+            return view.Deserialize<Intervention>();
+        }
+    }
+}

@@ -1,0 +1,42 @@
+using LORMEVEX.BusinessObject;
+using DaldeZo.Library.WebApi.Client;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+
+namespace GARNODOR.WebApi.Client.V2.Admin
+{
+    /// <summary>
+    /// Client for locations; the returned type is LocationBase even though a Location is posted.
+    /// </summary>
+    public class LocationClient : BaseClient
+    {
+        public LocationClient(string baseUri, string token)
+            : base(baseUri, "V2/GARNODOR/Admin/Locations", token)
+        {
+        }
+
+        /// <summary>
+        /// One POST covers both create and update, so the server decides which applies.
+        /// </summary>
+        public async Task<LocationBase> CreateOrUpdate(Location itemToCreateOrUpdate)
+        {
+            string view = await WebApiClient.Post(string.Empty, itemToCreateOrUpdate);
+            return view.Deserialize<LocationBase>();
+        }
+
+        public async Task<LocationBase> Get(int id)
+        {
+            string view = await WebApiClient.Get(id.ToString());
+            return view.Deserialize<LocationBase>();
+        }
+
+        /// <summary>
+        /// The short client id is sent as the idClient query parameter.
+        /// </summary>
+        public async Task<List<LocationBase>> List(short idClient)
+        {
+            string view = await WebApiClient.GetFromQuery(string.Empty, $"?idClient={idClient}");
+            return view.Deserialize<List<LocationBase>>();
+        }
+    }
+}

@@ -1,0 +1,51 @@
+using GARNODOR.BusinessObject;
+using DaldeZo.Library.WebApi.Client;
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+
+namespace GARNODOR.WebApi.Client.V2.Admin
+{
+    /// <summary>
+    /// Read-only client for materials.
+    /// </summary>
+    public class MaterialClient : BaseClient
+    {
+        #region Constructor		
+
+        public MaterialClient(string baseUri, string token)
+            : base(baseUri, "V2/GARNODOR/Admin/Materials", token)
+        {
+        }
+
+        #endregion
+
+        #region Public methods
+
+        public async Task<List<Material>> GetRequiredMaterial()
+        {
+            string view = await WebApiClient.Get("requiredMaterials");
+            return view.Deserialize<List<Material>>();
+        }
+
+        public async Task<List<Material>> List()
+        {
+            string view = await WebApiClient.Get(string.Empty, string.Empty);
+            return view.Deserialize<List<Material>>();
+        }
+
+        /// <summary>
+        /// The housing value is put into the query unencoded, so reserved URL characters in it
+        /// would change the query.
+        /// </summary>
+        public async Task<List<Material>> ListFromHousing(string housing)
+        {
+            string query = $"?housing={housing}";
+
+            string view = await WebApiClient.GetFromQuery("ListFromHousing", query);
+            return view.Deserialize<List<Material>>();
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,95 @@
+using GARNODOR.BusinessObject;
+using DaldeZo.Library.WebApi.Client;
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+
+namespace GARNODOR.WebApi.Client.V2.Admin
+{
+    /// <summary>
+    /// Client for persons, with separate routes for admin persons.
+    /// </summary>
+    public class PersonClient : BaseClient
+    {	
+        #region Constructor		
+
+        public PersonClient(string baseUri, string token)
+            : base(baseUri, "V2/GARNODOR/Admin/Persons", token)
+        {
+        }
+
+        #endregion
+
+        #region Public methods
+
+        public async Task<Person> CreateOrUpdate(Person itemToCreateOrUpdate)
+        {
+            string view = await WebApiClient.Post(string.Empty, itemToCreateOrUpdate);
+            return view.Deserialize<Person>();
+        }
+
+        /// <summary>
+        /// Admin persons use their own CreateOrUpdateAdmin route; the other create-or-update posts
+        /// to the unnamed route.
+        /// </summary>
+        public async Task<Person> CreateOrUpdateAdmin(Person itemToCreateOrUpdate)
+        {
+            string view = await WebApiClient.Post("CreateOrUpdateAdmin", itemToCreateOrUpdate);
+            return view.Deserialize<Person>();
+        }
+
+        public async Task<Person> Delete(int id)
+        {
+            string view = await WebApiClient.Delete(id.ToString());
+            return view.Deserialize<Person>();
+        }
+
+        /// <summary>
+        /// The admin delete route is built as the id followed by /DeleteAdmin.
+        /// </summary>
+        public async Task<Person> DeleteAdmin(int id)
+        {
+            string view = await WebApiClient.Delete(id + "/DeleteAdmin");
+            return view.Deserialize<Person>();
+        }
+
+        /// <summary>
+        /// The two Get overloads use the same route and argument slot, so a numeric name and an id
+        /// give the same request.
+        /// </summary>
+        public async Task<Person> Get(int id)
+        {
+            string view = await WebApiClient.Get(string.Empty, id.ToString());
+            return view.Deserialize<Person>();
+        }
+
+        public async Task<Person> Get(string name)
+        {
+            string view = await WebApiClient.Get(string.Empty, name);
+            return view.Deserialize<Person>();
+        }
+
+        /// <summary>
+        /// History uses the id/Historic route, the same form as InterventionClient.GetHistoric.
+        /// </summary>
+        public async Task<List<ObjectHistoric>> GetHistoric(int id)
+        {
+            string view = await WebApiClient.Get(id + "/Historic");
+            return view.Deserialize<List<ObjectHistoric>>();
+        }
+
+        public async Task<List<Person>> List()
+        {
+            string view = await WebApiClient.Get(string.Empty, string.Empty);
+            return view.Deserialize<List<Person>>();
+        }
+
+        public async Task<List<Person>> ListOrderedByCreatedDateOrUpdatedDate()
+        {
+            string view = await WebApiClient.Get("ListPersonOrderedByCreatedDateOrUpdatedDate", string.Empty);
+            return view.Deserialize<List<Person>>();
+        }
+
+        #endregion
+    }
+}
