@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.Runtime.CompilerServices;
 
 namespace DaldeZo.Library.Notify
 {
@@ -17,6 +18,12 @@ namespace DaldeZo.Library.Notify
         /// Occurs when a property value changes.
         /// </summary>
         public event PropertyChangedEventHandler PropertyChanged;
+
+        /// <summary>
+        /// Sets the field and raises both events when the value changes, as the
+        /// <see cref="NotifyObjectExpression.Set" /> extension does; returns whether it changed.
+        /// </summary>
+        protected bool Set<T>(ref T backingField, T newValue, [CallerMemberName] string propertyName = null) => NotifyObjectExpression.Set(this, ref backingField, newValue, propertyName);
 
         /// <summary>
         /// Raises the <see cref="PropertyChanging" /> event directly.
