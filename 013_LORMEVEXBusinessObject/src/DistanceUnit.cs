@@ -6,7 +6,7 @@ namespace LORMEVEX.BusinessObject;
 /// </summary>
 public enum DistanceUnit : byte
 {
-    Kilometer,
+    Kilometers,
     Foot,
     Yard,
     Mile

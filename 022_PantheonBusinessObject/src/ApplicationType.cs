@@ -55,11 +55,11 @@ namespace Pantheon.BusinessObject
             return $"Name={Name}";
         }
         /// <summary>
-        /// Builds a new record holding only Id and Name from this object.
+        /// Builds a new record holding Id, Name and Type from this object.
         /// </summary>
         public override ApplicationTypeEntity CreateEntity()
         {
-            return new ApplicationTypeEntity() { Id = this.Id, Name = this.Name };
+            return new ApplicationTypeEntity() { Id = this.Id, Name = this.Name, Type = this.Type };
         } 
 
     }

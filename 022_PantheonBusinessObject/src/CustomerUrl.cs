@@ -24,6 +24,7 @@ public class CustomerUrl : BaseBusinessObject<CustomerUrlEntity>
     public CustomerUrl(CustomerUrlEntity entity, Customer customer, ApplicationType applicationType) : base(entity)
     {
         ValidationService = new CustomerUrlValidation();
+        Id = entity.Id;
         UrlType = entity.UrlType;
         Url = entity.Url;
         IsDefault = entity.IsDefault;
@@ -60,7 +61,7 @@ public class CustomerUrl : BaseBusinessObject<CustomerUrlEntity>
     /// The attributes repeat the 255-character limit that CustomerUrlValidation checks on the
     /// entity; keep both in step.
     /// </summary>
-    [Required(ErrorMessageResourceName = nameof(CustomerUrlResource.Url_Length), ErrorMessageResourceType = typeof(CustomerUrlResource))]
+    [Required(ErrorMessageResourceName = nameof(CustomerUrlResource.Url_Required), ErrorMessageResourceType = typeof(CustomerUrlResource))]
     [StringLength(255, ErrorMessageResourceName = nameof(CustomerUrlResource.Url_Length), ErrorMessageResourceType = typeof(CustomerUrlResource))]
     [Display(Name = nameof(CustomerUrlResource.Url_Display), ResourceType = typeof(CustomerUrlResource))]
     public string Url

@@ -356,9 +356,9 @@ namespace Wheeler.BusinessObject
                 {
                     case CarFuelType.Diesel:
                         return 107;
-                    case CarFuelType.Essence:
+                    case CarFuelType.Gasoline:
                         return 109;
-                    case CarFuelType.GPL:
+                    case CarFuelType.LiquefiedPetroleumGas:
                         return 113;
                     default:
                         return 0;

@@ -14,9 +14,9 @@ namespace EMobility.BusinessObject.Validation
             Clear();
 
             ValidateVersion(itemToValidate.FromVersionA, nameof(itemToValidate.FromVersionA), false);
-            ValidateVersion(itemToValidate.FromVersionA, nameof(itemToValidate.FromVersionA), false);
-            ValidateVersion(itemToValidate.FromVersionA, nameof(itemToValidate.FromVersionA), false);
-            ValidateVersion(itemToValidate.FromVersionA, nameof(itemToValidate.FromVersionA), false);
+            ValidateVersion(itemToValidate.FromVersionB, nameof(itemToValidate.FromVersionB), false);
+            ValidateVersion(itemToValidate.FromVersionC, nameof(itemToValidate.FromVersionC), false);
+            ValidateVersion(itemToValidate.FromVersionD, nameof(itemToValidate.FromVersionD), false);
             ValidateHousingType(itemToValidate.HousingTypeId, nameof(itemToValidate.HousingType), false);
 
             return IsValid;

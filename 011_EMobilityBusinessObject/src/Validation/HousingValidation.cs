@@ -37,7 +37,7 @@ namespace EMobility.BusinessObject.Validation
             ClearDictionary(clearDictionary);
 
             // Phone is optional and limited to 20 characters.
-            ValidateStringLength(itemToValidate, 20, propertyName, HousingResource.Number_Length);
+            ValidateStringLength(itemToValidate, 20, propertyName, HousingResource.Phone_Length);
         }
 
         public void ValidateVersion(string itemToValidate, string propertyName, bool clearDictionary = true)

@@ -45,9 +45,9 @@ public class TimeZoneValidation : ValidationService<TimeZoneEntity>
     {
         ClearDictionary(clearDictionary);
         // Longitude is limited to -180 through 180, checked upper bound first.
-        if (ValidateDecimalUpper(itemToValidate, 180m, propertyName, TimeZoneValidationResource.Latitude_Required))
+        if (ValidateDecimalUpper(itemToValidate, 180m, propertyName, TimeZoneValidationResource.Longitude_Required))
         {
-            _ = ValidateDecimalLower(itemToValidate, -180m, propertyName, TimeZoneValidationResource.Latitude_Required);
+            _ = ValidateDecimalLower(itemToValidate, -180m, propertyName, TimeZoneValidationResource.Longitude_Required);
         }
     }
 }

@@ -211,7 +211,7 @@ namespace Pantheon.BusinessObject.Validation
             // Required; the length is checked only when the URL is present.
             if (ValidateStringRequired(itemToValidate, propertyName, CustomerResource.HelpCenterUrlSubscriber_Required))
             {
-                ValidateStringLength(itemToValidate, 250, propertyName, CustomerResource.HelpCenterUrlSubscriber_Display);
+                ValidateStringLength(itemToValidate, 250, propertyName, CustomerResource.HelpCenterUrlSubscriber_Length);
             }
         }
 

@@ -1,0 +1,11 @@
+// Stand-in for Plugin.Permissions' PermissionStatus.
+namespace Plugin.Permissions.Abstractions
+{
+    public enum PermissionStatus
+    {
+        Denied,
+        Granted,
+        Restricted,
+        Unknown
+    }
+}

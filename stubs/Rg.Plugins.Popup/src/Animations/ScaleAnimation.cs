@@ -1,0 +1,28 @@
+// Stand-in for Rg.Plugins.Popup's ScaleAnimation: holds the settings the page markup gives; nothing is animated.
+using Rg.Plugins.Popup.Enums;
+using Rg.Plugins.Popup.Interfaces.Animations;
+using Xamarin.Forms;
+
+namespace Rg.Plugins.Popup.Animations
+{
+    public class ScaleAnimation : IPopupAnimation
+    {
+        public uint DurationIn { get; set; }
+
+        public uint DurationOut { get; set; }
+
+        public Easing EasingIn { get; set; }
+
+        public Easing EasingOut { get; set; }
+
+        public bool HasBackgroundAnimation { get; set; }
+
+        public MoveAnimationOptions PositionIn { get; set; }
+
+        public MoveAnimationOptions PositionOut { get; set; }
+
+        public double ScaleIn { get; set; }
+
+        public double ScaleOut { get; set; }
+    }
+}
