@@ -38,7 +38,7 @@ namespace GARNODOR.BusinessObject
         }
 
         /// <summary>
-        /// Unlike the overload with roleId, this one leaves SecondaryPhoneNumber and RoleId unset.
+        /// Unlike the overload with roleId, this one leaves RoleId unset.
         /// </summary>
         public Person(PersonEntity entity) : base(entity)
         {
@@ -52,6 +52,7 @@ namespace GARNODOR.BusinessObject
             Company = entity.Company;
             Email = entity.Email;
             PrimaryPhoneNumber = entity.PrimaryPhoneNumber;
+            SecondaryPhoneNumber = entity.SecondaryPhoneNumber;
             IdentityUserID = entity.IdentityUserID;
             InterventionZone = entity.InterventionZone;
             HeadOfficeAdress = entity.HeadOfficeAdress;

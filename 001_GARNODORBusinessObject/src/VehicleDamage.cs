@@ -24,9 +24,9 @@ namespace GARNODOR.BusinessObject
 
         /// <summary>
         /// Assigns the fields directly, bypassing Set, so PhotoBase64 is not filled from the photo
-        /// and no notifications fire. The base constructor taking the entity is not called.
+        /// and no notifications fire.
         /// </summary>
-        public VehicleDamage(VehicleDamageEntity entity)
+        public VehicleDamage(VehicleDamageEntity entity) : base(entity)
         {
             ValidationService = new VehicleDamageValidation();
             position = entity.Position;

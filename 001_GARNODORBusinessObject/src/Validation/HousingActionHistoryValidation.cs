@@ -20,13 +20,13 @@ namespace GARNODOR.BusinessObject.Validation
     }
 
     /// <summary>
-    /// An absent error type is allowed; when set, its byte value must be within 1 to 802.
+    /// An absent error type is allowed; when set, its value must be within 1 to 802.
     /// </summary>
     private void ValidateErrorType(ValidationInterventionExceptionType? itemToValidate, string propertyName)
     {
       if (itemToValidate != null)
       {
-        ValidateShortRange((short)(byte)itemToValidate, 1, 802, propertyName, HousingActionValidationResource.HousingHistoryErrorType_NotInRange);
+        ValidateShortRange((short)itemToValidate, 1, 802, propertyName, HousingActionValidationResource.HousingHistoryErrorType_NotInRange);
       }
     }
 

@@ -17,12 +17,11 @@ namespace GARNODOR.BusinessObject.Validation
         public override bool Validate(InterventionEntity itemToValidate)
         {
             this.Clear();
-            // Renting time is checked only when it has a value. Its error is filed under the Type
-            // key, not under its own name.
-            if (itemToValidate.RentingTime.HasValue) ValidateRentingTime(itemToValidate.RentingTime.Value, nameof(itemToValidate.Type));
+            // Renting time is checked only when it has a value.
+            if (itemToValidate.RentingTime.HasValue) ValidateRentingTime(itemToValidate.RentingTime.Value, nameof(itemToValidate.RentingTime));
             // Each helper is passed false, so the single Clear above is the only reset and the
             // errors from every field add up.
-            ValidateVehicleMode(itemToValidate.VehicleMode, nameof(itemToValidate.Type), false);
+            ValidateVehicleMode(itemToValidate.VehicleMode, nameof(itemToValidate.VehicleMode), false);
             ValidateType(itemToValidate.Type, nameof(itemToValidate.Type), false);
             ValidatePhoneNumber(itemToValidate.PhoneNumber, nameof(itemToValidate.PhoneNumber), false);
             ValidateClient(itemToValidate.IdClient, nameof(itemToValidate.IdClient), false);

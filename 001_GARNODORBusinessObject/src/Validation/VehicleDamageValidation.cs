@@ -42,8 +42,7 @@ namespace GARNODOR.BusinessObject.Validation
         private void ValidateSide(DamageSide itemToValidate, string propertyName)
         {
             ValidateByteLower((byte)itemToValidate, Convert.ToByte(DamageSide.ERROR), propertyName, VehicleDamageValidationResource.Side_Required);
-            // A side above UNKNOWN reports the position message, not the side one.
-            ValidateByteUpper((byte)itemToValidate, Convert.ToByte(DamageSide.UNKNOWN), propertyName, VehicleDamageValidationResource.Position_Required);
+            ValidateByteUpper((byte)itemToValidate, Convert.ToByte(DamageSide.UNKNOWN), propertyName, VehicleDamageValidationResource.Side_Required);
         }
     }
 }

@@ -13,7 +13,7 @@ namespace EMobility.WebService.WebApi.Client.V1.Admin
 	/// Typed client for vehicle requests; besides plain calls it keeps the last retry token sent
 	/// back by the server.
 	/// </summary>
-	public class RequestClient : BaseClient
+	public class RequestClient : BaseClient, IRequestClient
   {
     /// <summary>
     /// Response header names the server uses to hand back a new retry token and its expiration.

@@ -1,0 +1,6 @@
+namespace GARNODOR.BusinessObject
+{
+    public enum InterventionsStatisticsType
+    {
+    }
+}

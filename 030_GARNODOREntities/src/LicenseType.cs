@@ -1,0 +1,6 @@
+namespace GARNODOR.Entities
+{
+    public enum LicenseType : byte
+    {
+    }
+}
