@@ -5,6 +5,7 @@ using GARNODOR.Mobile.IDataAccess;
 using System.Threading.Tasks;
 using System.Collections.Generic;
 using GARNODOR.WebApi.Client.V2;
+using GARNODOR.WebApi.Client.V2.Admin;
 using EMobility.BusinessObject;
 
 namespace GARNODOR.Mobile.DataAccess
@@ -19,13 +20,19 @@ namespace GARNODOR.Mobile.DataAccess
         /// </summary>
         private readonly ValidationInterventionClient validationInterventionClient;
 
+        /// <summary>
+        /// The API client for the housing action history.
+        /// </summary>
+        private readonly HousingActionHistoryClient housingActionHistoryClient;
+
         #region Constructor
 
         /// <summary>
         /// Initializes a new instance of the <see cref="ValidationInterventionDataAccess"/> class.
         /// </summary>
-        public ValidationInterventionDataAccess(ValidationInterventionClient validationInterventionClient)
+        public ValidationInterventionDataAccess(ValidationInterventionClient validationInterventionClient, HousingActionHistoryClient housingActionHistoryClient)
         {
+            this.housingActionHistoryClient = housingActionHistoryClient;
             // A null client is kept as given and only fails when a method is first called.
             this.validationInterventionClient = validationInterventionClient;
         }
@@ -243,6 +250,16 @@ namespace GARNODOR.Mobile.DataAccess
         {
             // Returns housing information, not a kilometer value.
             return await validationInterventionClient.VerifyRequestKilometer(interventionId);
+        }
+
+        /// <summary>
+        /// Gets the housing action history of the intervention
+        /// </summary>
+        /// <param name="interventionId">The intervention id</param>
+        /// <returns>The housing action history</returns>
+        public Task<List<HousingActionHistory>> GetHistory(int interventionId)
+        {
+            return housingActionHistoryClient.GetHousingHistoryByInterventionId(interventionId);
         }
         #endregion
     }

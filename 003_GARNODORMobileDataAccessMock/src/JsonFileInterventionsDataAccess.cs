@@ -1,5 +1,6 @@
 namespace GARNODOR.Mobile.DataAccess.Mock
 {
+    using System;
     using System.Collections.Generic;
     using System.Reflection;
     using System.Text.Json;
@@ -19,6 +20,11 @@ namespace GARNODOR.Mobile.DataAccess.Mock
         private const string InterventionsJsonFilePath = "interventions.json";
 
         /// <summary>
+        /// The day the dates of the interventions json file were written for.
+        /// </summary>
+        private static readonly DateTime InterventionsJsonFileDate = new DateTime(2026, 12, 13);
+
+        /// <summary>
         /// Gets the list interventions of the technician.
         /// </summary>
         /// <returns>The list interventions of the technician.</returns>
@@ -32,7 +38,31 @@ namespace GARNODOR.Mobile.DataAccess.Mock
             // The technicianId argument is not used, so every technician gets the same full list
             // from interventions.json. The file is read from the Data folder resolved against this
             // assembly, so it must be bundled with this project.
-            return JsonSerializer.Deserialize<List<Intervention>>(await FileHelper.ReadAsString(InterventionsJsonFilePath, JsonFileBaseDataAccess.JsonSubFolderPath, Assembly.GetExecutingAssembly()));
+            List<Intervention> interventions = JsonSerializer.Deserialize<List<Intervention>>(await FileHelper.ReadAsString(InterventionsJsonFilePath, JsonFileBaseDataAccess.JsonSubFolderPath, Assembly.GetExecutingAssembly()));
+
+            // The dates of interventions.json were written for InterventionsJsonFileDate; they are
+            // moved by the days since, so today's, past and future interventions stay so.
+            TimeSpan shift = DateTime.Today - InterventionsJsonFileDate;
+            foreach (Intervention intervention in interventions)
+            {
+                intervention.StartDate += shift;
+                intervention.EndValidationInterventionDate += shift;
+            }
+            return interventions;
+        }
+
+        /// <summary>
+        /// Update the specified intervention.
+        /// </summary>
+        /// <returns>The updated intervention.</returns>
+        /// <param name="itemToCreateOrUpdate">Intervention to update.</param>
+        public async Task<Intervention> Update(Intervention itemToCreateOrUpdate)
+        {
+            await Task.Delay(1000);
+
+            // interventions.json is read-only, so the intervention is given back as it was sent,
+            // the way the web service answers an update.
+            return itemToCreateOrUpdate;
         }
     }
 }

@@ -8,6 +8,9 @@ namespace GARNODOR.Mobile.Model.Intervention
         Enabled = 0,
         Disabled = 1,
         Accomplished = 2,
-        Unaccomplished = 3
+        Unaccomplished = 3,
+
+        // The name the step tiles use.
+        Unavailable = Disabled
     }
 }

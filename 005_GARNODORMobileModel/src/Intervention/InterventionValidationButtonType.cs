@@ -8,6 +8,22 @@ namespace GARNODOR.Mobile.Model.Intervention
         Default = 0,
         YesOrNo = 1,
         Action = 2,
-        CancelOrValidate = 3
+        CancelOrValidate = 3,
+
+        // The names the steps and InterventionProcess use, each given the value of the buttons it
+        // stands for.
+        Step = YesOrNo,
+        YES_NO = YesOrNo,
+        YesNo = YesOrNo,
+        Information = YesOrNo,
+        Start = Action,
+        ACTION = Action,
+        Warning = Action,
+        Available = Action,
+        OkOnly = Action,
+        OneButton = Action,
+        Next = Action,
+        Ok = Action,
+        End = CancelOrValidate
     }
 }

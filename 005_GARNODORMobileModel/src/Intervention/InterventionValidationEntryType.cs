@@ -6,6 +6,12 @@ namespace GARNODOR.Mobile.Model.Intervention
     public enum InterventionValidationEntryType
     {
         Plain = 0,
-        Numeric = 1
+        Numeric = 1,
+
+        // The names the steps and InterventionProcess use.
+        Text = Plain,
+        TEXT = Plain,
+        Button = Plain,
+        Number = Numeric
     }
 }

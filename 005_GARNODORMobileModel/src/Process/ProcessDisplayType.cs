@@ -10,6 +10,13 @@ namespace GARNODOR.Mobile.Model.Process
         //Yes and no
         YesAndNo = 1,
         //Cancel and Validate
-        CancelAndValidate = 2
+        CancelAndValidate = 2,
+
+        // The names the steps and ControlProcess use.
+        Loading = Loader,
+        Controls = Loader,
+        Question = YesAndNo,
+        IsReady = YesAndNo,
+        Form = CancelAndValidate
     }
 }

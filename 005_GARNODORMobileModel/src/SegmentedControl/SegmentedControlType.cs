@@ -7,6 +7,12 @@ namespace GARNODOR.Mobile.Model.SegmentedControl
     {
         RoundedEdges = 0,
         StraightEdges = 1,
-        Rounded = 2
+        Rounded = 2,
+
+        // The names the control and the XAML use.
+        SquircleCorners = RoundedEdges,
+        Squared = StraightEdges,
+        Default = RoundedEdges,
+        Text = RoundedEdges
     }
 }

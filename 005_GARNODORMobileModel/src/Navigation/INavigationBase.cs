@@ -1,0 +1,9 @@
+namespace GARNODOR.Mobile.Model.Navigation
+{
+    /// <summary>
+    /// Marks the view models the navigation service can navigate to.
+    /// </summary>
+    public interface INavigationBase
+    {
+    }
+}
