@@ -59,7 +59,7 @@ namespace GARNODOR.Mobile.View
         {
             // Relies on OnStart having already called Startup.Init, because the service provider
             // is built there.
-            Startup.ServiceProvider.GetService<INavigationService>().CheckVersion();
+            Startup.ServiceProvider.GetRequiredService<INavigationService>().CheckVersion();
         }
 
 
@@ -130,7 +130,8 @@ namespace GARNODOR.Mobile.View
             // Mock route is used
             if (Convert.ToBoolean(ctx.Configuration["IsMocked"]))
             {
-                // Only these three interfaces are registered in mock mode.
+                // Only these three interfaces have a mock; the others are served by the server in
+                // both modes.
                 services.AddSingleton<IInterventionDataAccess, JsonFileInterventionsDataAccess>();
 
                 services.AddSingleton<ILoginDataAccess, JsonFileLoginDataAccess>();
@@ -145,25 +146,25 @@ namespace GARNODOR.Mobile.View
                 services.AddSingleton<ILoginDataAccess, LoginDataAccess>();
 
                 services.AddSingleton<IHousingActionDataAccess, HousingActionDataAccess>();
-
-                services.AddSingleton<IDamageReportDataAccess, DamageReportDataAccess>();
-
-                services.AddSingleton<IDamageDataAccess, DamageDataAccess>();
-
-                services.AddSingleton<IPersonDataAccess, PersonDataAccess>();
-
-                services.AddSingleton<IInformationDataAccess, InformationDataAccess>();
-
-                services.AddSingleton<IVehicleDataAccess, VehicleDataAccess>();
-
-                services.AddSingleton<IValidationInterventionDataAccess, ValidationInterventionDataAccess>();
-
-                services.AddSingleton<IHistoricCodeValidationInterventionDataAccess, HistoricCodeValidationInterventionDataAccess>();
-
-                services.AddSingleton<IMaterialDataAccess, MaterialDataAccess>();
-
-                services.AddSingleton<IPhoneOperatorDataAccess, PhoneOperatorDataAccess>();
             }
+
+            services.AddSingleton<IDamageReportDataAccess, DamageReportDataAccess>();
+
+            services.AddSingleton<IDamageDataAccess, DamageDataAccess>();
+
+            services.AddSingleton<IPersonDataAccess, PersonDataAccess>();
+
+            services.AddSingleton<IInformationDataAccess, InformationDataAccess>();
+
+            services.AddSingleton<IVehicleDataAccess, VehicleDataAccess>();
+
+            services.AddSingleton<IValidationInterventionDataAccess, ValidationInterventionDataAccess>();
+
+            services.AddSingleton<IHistoricCodeValidationInterventionDataAccess, HistoricCodeValidationInterventionDataAccess>();
+
+            services.AddSingleton<IMaterialDataAccess, MaterialDataAccess>();
+
+            services.AddSingleton<IPhoneOperatorDataAccess, PhoneOperatorDataAccess>();
 
 
             // The API clients are built eagerly from WebApiUrl and registered in both modes,
@@ -315,7 +316,7 @@ namespace GARNODOR.Mobile.View
 
         private void InitializeNavigation()
         {
-            INavigationService naviService = Startup.ServiceProvider.GetService<INavigationService>();
+            INavigationService naviService = Startup.ServiceProvider.GetRequiredService<INavigationService>();
             Dictionary<Type, Type> dicoViewModelView = GetMappingViewModelView();
             naviService.InitializeAsync(dicoViewModelView);
         }
@@ -326,7 +327,7 @@ namespace GARNODOR.Mobile.View
         /// </summary>
         private void InitializePopinNavigation()
         {
-            IPopinNavigationService naviService = Startup.ServiceProvider.GetService<IPopinNavigationService>();
+            IPopinNavigationService naviService = Startup.ServiceProvider.GetRequiredService<IPopinNavigationService>();
             Dictionary<Type, Type> dicoViewModelView = new Dictionary<Type, Type>
             {
                 { typeof(PopinGenericViewModel), typeof(PopinGenericView) }

@@ -107,7 +107,6 @@ namespace GARNODOR.Mobile.View.Service
                 popinGenericViewModel.TitleKey = titleKey;
                 popinGenericViewModel.ContentKey = contentKey;
                 popinGenericViewModel.ContentTextAlignment = contentTextAlignment;
-                popinGenericViewModel.EntryContent = entryContent;
                 popinGenericViewModel.EntryPlaceholder = entryPlaceholder;
                 popinGenericViewModel.ImageSource = imageSource;
                 popinGenericViewModel.LottieAnimationSource = lottieAnimationSource;
@@ -118,6 +117,8 @@ namespace GARNODOR.Mobile.View.Service
                 popinGenericViewModel.CancelButtonCommand = cancelCommand as IAsyncCommand;
                 popinGenericViewModel.CancelTextKey = cancelTextKey;
                 popinGenericViewModel.ValidateButtonCommand = validateCommand as IAsyncCommand;
+                // Set after the validate command, whose CanExecute its setter reads.
+                popinGenericViewModel.EntryContent = entryContent;
                 popinGenericViewModel.ValidateTextKey = validateTextKey;
                 popinGenericViewModel.IsBackButtonBlocked = isBackButtonBlocked;
 

@@ -1,7 +1,5 @@
-using GARNODOR.BusinessObject.Enum;
 using GARNODOR.Mobile.IDataAccess;
 using GARNODOR.Mobile.Model.Popin;
-using GARNODOR.Mobile.Model.Validators;
 using GARNODOR.Mobile.View.IService;
 using GARNODOR.Mobile.View.ViewModel.Base;
 using GARNODOR.Mobile.View.ViewModel.Command;

@@ -86,7 +86,8 @@ namespace EMobility.Entities
         EmptyReading228 = 228,
         EmptyReading229 = 229,
         TextReading255 = 255,
-        KeyBoxConnected = 230
+        KeyBoxConnected = 230,
+        CLIENT_ABANDON = 231
     }
 
     /// <summary>

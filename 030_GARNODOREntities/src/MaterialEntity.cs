@@ -3,7 +3,8 @@ namespace GARNODOR.Entities
     public enum MaterialType : byte
     {
         SIM = 0,
-        BadgeReader = 1
+        BadgeReader = 1,
+        Housing = 2
     }
 
     public class MaterialEntity : BaseEntity

@@ -21,6 +21,9 @@ namespace GARNODOR.Entities
 
     public enum VehiclesNotPresent : byte
     {
+        OldVehicle,
+        NewVehicle,
+        Both
     }
 
     public class ReportDamageEntity : BaseEntity

@@ -48,22 +48,22 @@ namespace GARNODOR.Mobile.View.Control
                     detailContentView.Content = new DetailInterventionStepView();
                     // nameof only supplies the path text "CurrentViewModel"; the binding resolves
                     // it against the inherited binding context, not Context.
-                    detailContentView.Content.SetBinding(BindingContextProperty, nameof(detailContentView.Context.CurrentViewModel));
+                    detailContentView.Content.SetBinding(BindingContextProperty, nameof(DetailContentViewModel.CurrentViewModel));
                 }
                 else if (newValue.GetType() == typeof(InterventionValidationViewModel))
                 {
                     detailContentView.Content = new InterventionValidationView();
-                    detailContentView.Content.SetBinding(BindingContextProperty, nameof(detailContentView.Context.CurrentViewModel));
+                    detailContentView.Content.SetBinding(BindingContextProperty, nameof(DetailContentViewModel.CurrentViewModel));
                 }
                 else if (newValue.GetType() == typeof(CheckInViewModel))
                 {
                     detailContentView.Content = new CheckInView();
-                    detailContentView.Content.SetBinding(BindingContextProperty, nameof(detailContentView.Context.CurrentViewModel));
+                    detailContentView.Content.SetBinding(BindingContextProperty, nameof(DetailContentViewModel.CurrentViewModel));
                 }
                 else if (newValue.GetType() == typeof(MaterialModificationViewModel))
                 {
                     detailContentView.Content = new MaterialModificationView();
-                    detailContentView.Content.SetBinding(BindingContextProperty, nameof(detailContentView.Context.CurrentViewModel));
+                    detailContentView.Content.SetBinding(BindingContextProperty, nameof(DetailContentViewModel.CurrentViewModel));
                 }
             }
         }

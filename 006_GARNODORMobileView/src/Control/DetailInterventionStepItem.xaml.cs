@@ -1,4 +1,4 @@
-using GalaSoft.MvvmLight.Command;
+using System.Windows.Input;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -7,7 +7,7 @@ namespace GARNODOR.Mobile.View.Control
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class DetailInterventionStepItem : ContentView
     {
-        public static readonly BindableProperty CommandProperty = BindableProperty.Create(nameof(Command), typeof(RelayCommand), typeof(DetailInterventionStepItem), null, propertyChanged: UpdateCommand);
+        public static readonly BindableProperty CommandProperty = BindableProperty.Create(nameof(Command), typeof(ICommand), typeof(DetailInterventionStepItem), null, propertyChanged: UpdateCommand);
 
         public static readonly BindableProperty DisabledBackgroundColorProperty = BindableProperty.Create(nameof(DisabledBackgroundColor), typeof(Color), typeof(DetailInterventionStepItem), Color.Transparent);
 
@@ -33,9 +33,9 @@ namespace GARNODOR.Mobile.View.Control
             this.IsEnabled = true;
         }
 
-        public RelayCommand Command
+        public ICommand Command
         {
-            get => (RelayCommand)GetValue(CommandProperty);
+            get => (ICommand)GetValue(CommandProperty);
             set => SetValue(CommandProperty, value);
         }
 
@@ -93,7 +93,7 @@ namespace GARNODOR.Mobile.View.Control
         {
             var detailInterventionStepItem = bindable as DetailInterventionStepItem;
 
-            var newRelayCommandValue = newValue as RelayCommand;
+            var newRelayCommandValue = newValue as ICommand;
             // A recognizer is added even when the new command is null, so the container still
             // takes taps but runs nothing.
             var newTapGestureRecognizerValue = new TapGestureRecognizer

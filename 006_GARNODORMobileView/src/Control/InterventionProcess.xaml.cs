@@ -41,9 +41,9 @@ namespace GARNODOR.Mobile.View.Control
         /// <summary>
         /// Get / set.
         /// </summary>
-        public InterventionValidationDisplayType ButtonType
+        public InterventionValidationButtonType ButtonType
         {
-            get { return (InterventionValidationDisplayType)GetValue(ButtonTypeProperty); }
+            get { return (InterventionValidationButtonType)GetValue(ButtonTypeProperty); }
             set { SetValue(ButtonTypeProperty, value); }
         }
 
@@ -59,18 +59,18 @@ namespace GARNODOR.Mobile.View.Control
         /// <summary>
         /// Get / set.
         /// </summary>
-        public InterventionValidationDisplayType EntryType
+        public InterventionValidationEntryType EntryType
         {
-            get { return (InterventionValidationDisplayType)GetValue(EntryTypeProperty); }
+            get { return (InterventionValidationEntryType)GetValue(EntryTypeProperty); }
             set { SetValue(EntryTypeProperty, value); }
         }
 
         /// <summary>
         /// Get / set.
         /// </summary>
-        public InterventionValidationDisplayType InputType
+        public InterventionValidationInputType InputType
         {
-            get { return (InterventionValidationDisplayType)GetValue(InputTypeProperty); }
+            get { return (InterventionValidationInputType)GetValue(InputTypeProperty); }
             set { SetValue(InputTypeProperty, value); }
         }
 
@@ -83,10 +83,10 @@ namespace GARNODOR.Mobile.View.Control
             // Each property is bound to the property of the same name on the binding context, so
             // the view model drives the layout and the callbacks below run when those values
             // change.
-            SetBinding(DisplayTypeProperty, nameof(DisplayType));
-            SetBinding(InputTypeProperty, nameof(InputType));
-            SetBinding(EntryTypeProperty, nameof(EntryType));
-            SetBinding(ButtonTypeProperty, nameof(ButtonType));
+            this.SetBinding(DisplayTypeProperty, nameof(DisplayType));
+            this.SetBinding(InputTypeProperty, nameof(InputType));
+            this.SetBinding(EntryTypeProperty, nameof(EntryType));
+            this.SetBinding(ButtonTypeProperty, nameof(ButtonType));
             
             // A value equal to the current one raises no propertyChanged callback, so the starting
             // look is set here rather than left to the callbacks: title and loader shown, action

@@ -1,4 +1,4 @@
-using GalaSoft.MvvmLight.Command;
+using System.Windows.Input;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -10,7 +10,7 @@ namespace GARNODOR.Mobile.View.Control
         public static readonly BindableProperty CommandProperty =
         BindableProperty.Create(
             propertyName: "Command",
-            returnType: typeof(RelayCommand),
+            returnType: typeof(ICommand),
             declaringType: typeof(PancakeButton),
             defaultBindingMode: BindingMode.OneWay,
             propertyChanged: UpdateCommand);
@@ -46,9 +46,9 @@ namespace GARNODOR.Mobile.View.Control
             InitializeComponent();
         }
 
-        public RelayCommand Command
+        public ICommand Command
         {
-            get { return (RelayCommand)GetValue(CommandProperty); }
+            get { return (ICommand)GetValue(CommandProperty); }
             set { SetValue(CommandProperty, value); }
         }
 
@@ -67,9 +67,9 @@ namespace GARNODOR.Mobile.View.Control
         private static void UpdateCommand(BindableObject bindable, object oldValue, object newValue)
         {
             var button = bindable as PancakeButton;
-            // A null or non-RelayCommand value still installs a recognizer, but with no command,
+            // A null value still installs a recognizer, but with no command,
             // so taps do nothing.
-            var command = newValue as RelayCommand;
+            var command = newValue as ICommand;
 
             TapGestureRecognizer tapGestureRecognizer = new TapGestureRecognizer
             {

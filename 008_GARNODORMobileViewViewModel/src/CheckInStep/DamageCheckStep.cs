@@ -1,5 +1,4 @@
 using GARNODOR.BusinessObject;
-using GARNODOR.Mobile.Helper.Extension;
 using GARNODOR.Mobile.IDataAccess;
 using GARNODOR.Mobile.Model.CheckIn;
 using GARNODOR.Mobile.Model.Intervention;

@@ -2,9 +2,7 @@ using GARNODOR.BusinessObject;
 using GARNODOR.Entities;
 using GARNODOR.IdentityModel;
 using GARNODOR.Mobile.IDataAccess;
-using GARNODOR.Mobile.Model.Common;
 using GARNODOR.Mobile.Model.Intervention;
-using GARNODOR.Mobile.Model.Route;
 using GARNODOR.Mobile.View.IService;
 using GARNODOR.Mobile.View.ViewModel.Base;
 using GARNODOR.Mobile.View.ViewModel.Command;
@@ -156,7 +154,7 @@ namespace GARNODOR.Mobile.View.ViewModel.InterventionValidationStep
         /// <param name="isSuccess">Si l'élément a réussi ou non</param>
         /// <param name="historyLabel">Le label de l'élément</param>
         /// <param name="historyLabelValue">La valeur du label de l'élément</param>
-        public void AddHistoryItem(bool isSuccess, string historyLabel, string historyLabelValue)
+        public void AddHistoryItem(bool isSuccess, string historyLabel, string historyLabelValue = null)
         {
             // Insert at index 0 so the newest entry is first; History must already be set by the
             // step's initialization, otherwise this throws.

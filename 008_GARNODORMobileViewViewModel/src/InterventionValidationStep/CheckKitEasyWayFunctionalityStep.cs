@@ -2,9 +2,7 @@ using GARNODOR.BusinessObject;
 using GARNODOR.Entities;
 using GARNODOR.IdentityModel;
 using GARNODOR.Mobile.IDataAccess;
-using GARNODOR.Mobile.Model.Common;
 using GARNODOR.Mobile.Model.Intervention;
-using GARNODOR.Mobile.Model.Route;
 using GARNODOR.Mobile.View.IService;
 using GARNODOR.Mobile.View.ViewModel.Command;
 using EMobility.BusinessObject;
@@ -181,7 +179,7 @@ namespace GARNODOR.Mobile.View.ViewModel.InterventionValidationStep
                 if (await RunValidationErrorToAllowRetry(async () =>
                 {
                     housingInformation = await ValidationInterventionDataAccess.CheckKeyBoxFunctionality(Intervention.Id);
-                    if (housingInformation != null && firstRequestDateWithDelay <= housingInformation.Date && housingInformation.Type == HousingInformationType.KeyBoxConnected)
+                    if (housingInformation != null && firstRequestDateWithDelay <= housingInformation.Date && housingInformation.Type == EMobility.Entities.HousingInformationEntityType.KeyBoxConnected)
                     {
                         keyBoxHasError = true;
                     }

@@ -1,5 +1,4 @@
 using GARNODOR.Entities;
-using GARNODOR.Mobile.Helper.Technical;
 using GARNODOR.Mobile.IDataAccess;
 using GARNODOR.Mobile.Model.Intervention;
 using GARNODOR.Mobile.View.IService;
@@ -181,7 +180,7 @@ namespace GARNODOR.Mobile.View.ViewModel.InterventionValidationStep
                     // the loop keeps polling.
                     if (housingInformation != null && firstRequestDateWithDelay <= housingInformation.Date)
                     {
-                        if (housingInformation.Type == Wheeler.Types.FILTRATION_TYPE.CLIENT_ABANDON)
+                        if (housingInformation.Type == EMobility.Entities.HousingInformationEntityType.CLIENT_ABANDON)
                         {
                             stopKeyHasError = true;
                         }

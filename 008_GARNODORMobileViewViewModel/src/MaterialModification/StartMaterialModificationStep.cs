@@ -1,5 +1,4 @@
 using GARNODOR.BusinessObject;
-using GARNODOR.BusinessObject.Enum;
 using GARNODOR.Mobile.IDataAccess;
 using GARNODOR.Mobile.Model.Process;
 using GARNODOR.Mobile.View.IService;
@@ -12,7 +11,6 @@ using System.Windows.Input;
 
 namespace GARNODOR.Mobile.View.ViewModel.MaterialModification
 {
-    using BusinessObject.Enum;
     /// <summary>
     /// Process step that prepares the intervention on entry, then reports the user's yes or no
     /// answer through the two callbacks.

@@ -1,0 +1,7 @@
+namespace GARNODOR.Mobile.View.IService
+{
+    public interface IPhoneDialerService
+    {
+        void OpenPhoneDialer(string phoneNumber);
+    }
+}
