@@ -93,6 +93,10 @@ namespace GARNODOR.Mobile.View
             conf.AddCommandLine(new string[] { $"ContentRoot={FileSystem.AppDataDirectory}" });
 
             conf.AddJsonStream(inputStream);
+
+            // A GARNODOR_-prefixed environment variable overrides a key of the file (for example
+            // GARNODOR_WebApiUrl or GARNODOR_IsMocked), so the same build can point elsewhere.
+            conf.AddEnvironmentVariables("GARNODOR_");
         }
 
         /// <summary>
@@ -130,13 +134,15 @@ namespace GARNODOR.Mobile.View
             // Mock route is used
             if (Convert.ToBoolean(ctx.Configuration["IsMocked"]))
             {
-                // Only these three interfaces have a mock; the others are served by the server in
+                // Only these four interfaces have a mock; the others are served by the server in
                 // both modes.
                 services.AddSingleton<IInterventionDataAccess, JsonFileInterventionsDataAccess>();
 
                 services.AddSingleton<ILoginDataAccess, JsonFileLoginDataAccess>();
 
                 services.AddSingleton<IHousingActionDataAccess, JsonFileHousingActionDataAccess>();
+
+                services.AddSingleton<IPersonDataAccess, JsonFilePersonDataAccess>();
             }
             // Server route is used
             else
@@ -146,13 +152,13 @@ namespace GARNODOR.Mobile.View
                 services.AddSingleton<ILoginDataAccess, LoginDataAccess>();
 
                 services.AddSingleton<IHousingActionDataAccess, HousingActionDataAccess>();
+
+                services.AddSingleton<IPersonDataAccess, PersonDataAccess>();
             }
 
             services.AddSingleton<IDamageReportDataAccess, DamageReportDataAccess>();
 
             services.AddSingleton<IDamageDataAccess, DamageDataAccess>();
-
-            services.AddSingleton<IPersonDataAccess, PersonDataAccess>();
 
             services.AddSingleton<IInformationDataAccess, InformationDataAccess>();
 
@@ -195,6 +201,10 @@ namespace GARNODOR.Mobile.View
 
             ValidationInterventionClient validationInterventionClient = new ValidationInterventionClient(ctx.Configuration["WebApiUrl"], string.Empty);
             services.AddSingleton(validationInterventionClient);
+
+            // ValidationInterventionDataAccess reads the housing action history through this client.
+            GARNODOR.WebApi.Client.V2.Admin.HousingActionHistoryClient housingActionHistoryClient = new GARNODOR.WebApi.Client.V2.Admin.HousingActionHistoryClient(ctx.Configuration["WebApiUrl"], string.Empty);
+            services.AddSingleton(housingActionHistoryClient);
 
             HistoricCodeValidationInterventionClient historicCodeInterventionClient = new HistoricCodeValidationInterventionClient(ctx.Configuration["WebApiUrl"], string.Empty);
             services.AddSingleton(historicCodeInterventionClient);

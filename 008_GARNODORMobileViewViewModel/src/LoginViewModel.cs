@@ -35,6 +35,7 @@ namespace GARNODOR.Mobile.View.ViewModel
             typeof(InformationClient),
             typeof(VehicleClient),
             typeof(ValidationInterventionClient),
+            typeof(GARNODOR.WebApi.Client.V2.Admin.HousingActionHistoryClient),
             typeof(HistoricCodeValidationInterventionClient),
             typeof(MaterialClient),
             typeof(PhoneOperatorClient)
