@@ -94,7 +94,7 @@ namespace GARNODOR.Mobile.View.ViewModel
             {
                 await loginDataAccess.ForgottenPassword(AddressMail.Trim());
             }
-            catch (WebApiException webApiException) when (webApiException.StatusCode == HttpStatusCode.NotFound)
+            catch (WebApiException webApiException) when (webApiException.StatusCode == HttpStatusCode.BadRequest)
             {
                 // No account has this address.
                 ListErrorText = new ObservableCollection<string> { "forgottenPassword_Exist" };

@@ -16,12 +16,13 @@ namespace GARNODOR.Mobile.Model.Intervention
         YES_NO = YesOrNo,
         YesNo = YesOrNo,
         Information = YesOrNo,
+        // The start-vehicle check's one question, answered yes or no.
+        OneButton = YesOrNo,
         Start = Action,
         ACTION = Action,
         Warning = Action,
         Available = Action,
         OkOnly = Action,
-        OneButton = Action,
         Next = Action,
         Ok = Action,
         End = CancelOrValidate

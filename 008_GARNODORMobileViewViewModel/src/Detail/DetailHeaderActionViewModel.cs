@@ -407,7 +407,7 @@ namespace GARNODOR.Mobile.View.ViewModel.Detail
                 new RelayCommand(() =>
                 {
                     CallPhoneNumberAction(productionPhoneNumber);
-                })
+                }, true)
             ));
 
             await popinNavigationService.PushAsync(ContactCloseCommand, "Popin_CloseButton", null, "", "ContactPopin_PopinTitle", "", "Start", "", "", "", "", true, false, false, null, contactLabelButtonList);

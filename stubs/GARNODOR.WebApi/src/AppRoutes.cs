@@ -124,7 +124,7 @@ namespace GARNODOR.WebApi
                 var request = Read<OpenCloseVehiclePostRequest>(body);
                 string housingNumber = item.Intervention.CurrentHousingInformation?.HousingNumber ?? string.Empty;
                 data.Record(item, InterventionRoute.OpenCloseVehicle, request.IsOpening ? HousingActionTypeEntity.Open : HousingActionTypeEntity.Close,
-                    () => data.Seed.DoorStates[housingNumber] = request.IsOpening);
+                    () => data.Seed.DoorStates[housingNumber] = !request.IsOpening);
                 return Results.Ok();
             });
             Validation(InterventionRoute.VerifyOpenCloseRequest, (item, box, body) =>
@@ -279,6 +279,13 @@ namespace GARNODOR.WebApi
                 data.CodeValidations.Add(item);
                 return Json(new KeyValuePair<bool, HistoricCodeValidationIntervention>(true, item));
             }));
+            // The back office's list of them for one intervention (JSON null when there is none,
+            // as the generic store answers).
+            app.MapGet(Route.V2.Admin.HistoricCodeValidationInterventionRoute.RoutePrefix + "/{interventionId:int}", (int interventionId) => Locked(() =>
+            {
+                List<HistoricCodeValidationIntervention> codes = data.CodeValidations.Where(c => c.InterventionId == interventionId).ToList();
+                return Json(codes.Count == 0 ? null : codes);
+            }));
 
             // Settings, persons, vehicles, materials, phone operators.
             string information = InformationRoute.RoutePrefix + "/";
@@ -304,7 +311,7 @@ namespace GARNODOR.WebApi
                 return file == null ? NotFound(fileId) : Json(file);
             }));
             app.MapGet(VehicleRoute.RoutePrefix + "/" + VehicleRoute.GetVehicleDoorState, (string housingNumber) => Locked(() =>
-                Json(data.Seed.DoorStates.TryGetValue(housingNumber ?? string.Empty, out bool? opened) ? opened : null)));
+                Json(data.Seed.DoorStates.TryGetValue(housingNumber ?? string.Empty, out bool? locked) ? locked : null)));
             app.MapGet(MaterialRoute.RoutePrefix, (string housing) => Locked(() =>
             {
                 // The housing is a housing type name, or the number of an intervention's housing.
@@ -355,12 +362,12 @@ namespace GARNODOR.WebApi
         }
 
         /// <summary>
-        /// The box's failure for a route action, as the seed gives it ("FAILED" is played by the
-        /// command's housing action instead).
+        /// The box's failure for a route action, as the seed gives it ("FAILED" and "PENDING" are
+        /// played by the command's housing action instead).
         /// </summary>
         private static IResult Failure(SeedIntervention item, string action)
         {
-            if (!item.Failures.TryGetValue(action.TrimStart('/'), out string failure) || failure == "FAILED")
+            if (!item.Failures.TryGetValue(action.TrimStart('/'), out string failure) || failure == "FAILED" || failure == "PENDING")
             {
                 return null;
             }

@@ -22,7 +22,8 @@ namespace GARNODOR.WebApi
     /// <summary>
     /// An intervention with its planning given relative to today (StartInDays null: not planned),
     /// and the failures the box should give for some route actions: "NO_OFFER", "FAILED" (the
-    /// command's housing action ends failed) or an error key such as "HousingOtherLockError".
+    /// command's housing action ends failed), "PENDING" (it never ends) or an error key such as
+    /// "HousingOtherLockError".
     /// </summary>
     public class SeedIntervention
     {
@@ -47,6 +48,9 @@ namespace GARNODOR.WebApi
         public List<SeedVehicleFiles> VehicleFiles { get; set; } = new List<SeedVehicleFiles>();
         public Dictionary<string, List<Material>> MaterialsByHousing { get; set; } = new Dictionary<string, List<Material>>();
         public List<PhoneOperator> PhoneOperators { get; set; } = new List<PhoneOperator>();
+        /// <summary>
+        /// Door state by housing number: true while the doors are locked, as the box reports it.
+        /// </summary>
         public Dictionary<string, bool?> DoorStates { get; set; } = new Dictionary<string, bool?>();
         public string SupportPhoneNumber { get; set; }
         public string ProductionPhoneNumber { get; set; }
@@ -150,7 +154,7 @@ namespace GARNODOR.WebApi
 
         /// <summary>
         /// Records a command to the intervention's box; it ends failed when the seed lists "FAILED"
-        /// for the route action.
+        /// for the route action, and stays pending when it lists "PENDING".
         /// </summary>
         public RecordedAction Record(SeedIntervention item, string routeAction, HousingActionTypeEntity type, Action onDone = null)
         {
@@ -164,8 +168,8 @@ namespace GARNODOR.WebApi
                     InterventionId = item.Intervention.Id,
                     HousingNumber = item.Intervention.CurrentHousingInformation?.HousingNumber
                 },
-                Outcome = item.Failures.TryGetValue(routeAction.TrimStart('/'), out string failure) && failure == "FAILED"
-                    ? HousingActionStatusEntity.FAILED
+                Outcome = item.Failures.TryGetValue(routeAction.TrimStart('/'), out string failure) && (failure == "FAILED" || failure == "PENDING")
+                    ? Enum.Parse<HousingActionStatusEntity>(failure)
                     : HousingActionStatusEntity.DONE,
                 OnDone = onDone
             };

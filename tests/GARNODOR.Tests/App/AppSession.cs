@@ -57,7 +57,7 @@ namespace GARNODOR.Tests.App
             Environment.SetEnvironmentVariable("GARNODOR_IsMocked", mocked.ToString());
             // The API call interval is shortened so the polling steps end quickly.
             Environment.SetEnvironmentVariable("GARNODOR_APICallIntervalMs", "50");
-            if (HeadlessPlatform.Dispatcher != null)
+            if (HeadlessPlatform.Dispatcher != null && PopupNavigation.Instance.PopupStack.Count > 0)
             {
                 await HeadlessPlatform.Dispatcher.Invoke(() => PopupNavigation.Instance.PopAllAsync());
             }
@@ -93,6 +93,15 @@ namespace GARNODOR.Tests.App
 
         public async ValueTask DisposeAsync()
         {
+            // Work the test left running (a polling step) must not land on the next test's app.
+            try
+            {
+                await HeadlessPlatform.Dispatcher.WhenIdleAsync(TimeSpan.FromSeconds(10));
+            }
+            catch (TimeoutException)
+            {
+            }
+
             if (Server != null)
             {
                 await Server.DisposeAsync();

@@ -91,11 +91,11 @@ namespace GARNODOR.Tests.Clients
             var intervention = new Intervention { Id = 101 };
 
             Assert.Null(await vehicles.GetVehicleDoorState(11, "ODE-0005", HousingTypeEmobilityEnum.ODE));
-            Assert.False(await vehicles.GetVehicleDoorState(11, "ODE-0001", HousingTypeEmobilityEnum.ODE));
+            Assert.True(await vehicles.GetVehicleDoorState(11, "ODE-0001", HousingTypeEmobilityEnum.ODE));
             await validation.OpenCloseVehicle(101, true, false);
             Assert.Equal(HousingActionStatusEntity.Confirming, (await validation.VerifyOpenCloseRequest(intervention, HousingActionTypeEntity.Open)).Status);
             Assert.Equal(HousingActionStatusEntity.Successful, (await validation.VerifyOpenCloseRequest(intervention, HousingActionTypeEntity.Open)).Status);
-            Assert.True(await vehicles.GetVehicleDoorState(11, "ODE-0001", HousingTypeEmobilityEnum.ODE));
+            Assert.False(await vehicles.GetVehicleDoorState(11, "ODE-0001", HousingTypeEmobilityEnum.ODE));
         }
 
         [Fact]
