@@ -1,6 +1,5 @@
 namespace GARNODOR.Mobile.DataAccess.Mock
 {
-    using System;
     using System.Collections.Generic;
     using System.Reflection;
     using System.Text.Json;
@@ -20,11 +19,6 @@ namespace GARNODOR.Mobile.DataAccess.Mock
         private const string InterventionsJsonFilePath = "interventions.json";
 
         /// <summary>
-        /// The day the dates of the interventions json file were written for.
-        /// </summary>
-        private static readonly DateTime InterventionsJsonFileDate = new DateTime(2026, 12, 13);
-
-        /// <summary>
         /// Gets the list interventions of the technician.
         /// </summary>
         /// <returns>The list interventions of the technician.</returns>
@@ -38,17 +32,7 @@ namespace GARNODOR.Mobile.DataAccess.Mock
             // The technicianId argument is not used, so every technician gets the same full list
             // from interventions.json. The file is read from the Data folder resolved against this
             // assembly, so it must be bundled with this project.
-            List<Intervention> interventions = JsonSerializer.Deserialize<List<Intervention>>(await FileHelper.ReadAsString(InterventionsJsonFilePath, JsonFileBaseDataAccess.JsonSubFolderPath, Assembly.GetExecutingAssembly()));
-
-            // The dates of interventions.json were written for InterventionsJsonFileDate; they are
-            // moved by the days since, so today's, past and future interventions stay so.
-            TimeSpan shift = DateTime.Today - InterventionsJsonFileDate;
-            foreach (Intervention intervention in interventions)
-            {
-                intervention.StartDate += shift;
-                intervention.EndValidationInterventionDate += shift;
-            }
-            return interventions;
+            return JsonSerializer.Deserialize<List<Intervention>>(await FileHelper.ReadAsString(InterventionsJsonFilePath, JsonFileBaseDataAccess.JsonSubFolderPath, Assembly.GetExecutingAssembly()));
         }
 
         /// <summary>

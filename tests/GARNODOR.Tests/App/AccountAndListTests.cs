@@ -258,10 +258,10 @@ namespace GARNODOR.Tests.App
 
             await session.SignIn("tech1", "any");
 
-            IReadOnlyList<string> lines = await session.WaitFor("INT101");
-            Assert.Contains(lines, line => line.Contains("Fleetline"));
-            session.Tap("< 1/4 >");
-            await session.WaitFor("INT103");
+            // The not-planned tab does not depend on today's date.
+            session.Screen.Type(session.Screen.Find("< 1/4 >"), "4");
+            IReadOnlyList<string> lines = await session.WaitFor("INT107");
+            Assert.Contains(lines, line => line.Contains("INT108"));
         }
 
         /// <summary>

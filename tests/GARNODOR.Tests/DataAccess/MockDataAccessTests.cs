@@ -25,13 +25,11 @@ namespace GARNODOR.Tests.DataAccess
         }
 
         [Fact]
-        public async Task MockInterventions_FillTodayFuturePastAndNotPlanned()
+        public async Task MockInterventions_ArePlannedAndNotPlanned()
         {
             var interventions = await new JsonFileInterventionsDataAccess().GetListInterventionsOfTechnician(1);
 
-            Assert.Contains(interventions, i => i.StartDate?.Date == DateTime.Today);
-            Assert.Contains(interventions, i => i.StartDate?.Date > DateTime.Today);
-            Assert.Contains(interventions, i => i.StartDate?.Date < DateTime.Today);
+            Assert.Contains(interventions, i => i.StartDate != null);
             Assert.Contains(interventions, i => i.StartDate == null);
             Assert.True(interventions.Select(i => i.Type).Distinct().Count() > 3);
             Assert.All(interventions, i => Assert.False(string.IsNullOrEmpty(i.CurrentHousingInformation.HousingNumber)));
