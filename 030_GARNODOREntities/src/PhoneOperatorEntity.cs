@@ -6,7 +6,15 @@ namespace GARNODOR.Entities
     public enum Operator : byte
     {
         FREE = 1,
-        VIRGIN = 2
+        Bouygues = 2,
+        DeutchTelecomKuantic = 3,
+        Orange = 4,
+        OrangeResilience = 5,
+        Proximus = 6,
+        SFR = 7,
+        SwissCom = 8,
+        Tango = 9,
+        VIRGIN = 10
     }
 
     public class PhoneOperatorEntity : BaseEntity

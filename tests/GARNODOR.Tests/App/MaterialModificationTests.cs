@@ -43,15 +43,15 @@ namespace GARNODOR.Tests.App
             await session.WaitFor("Identification number");
             session.TypeAfter("Equipment", "SIM CARD");
             await session.WaitFor("Operator");
-            session.TypeAfter("Operator", "FREE");
+            session.TypeAfter("Operator", "Orange");
             session.TypeAfter("Identification number", "0700000999");
             await DetailTests.TapLine(session, "> Validate");
-            await session.WaitFor("SIM CARD -  - 0700000999");
+            await session.WaitFor("SIM CARD - Orange - 0700000999");
             await DetailTests.TapLine(session, "> Yes");
             await session.WaitFor("Open and close the vehicle manually");
 
             InterventionMaterial added = Assert.Single((await Saved(session, 101)).InterventionMaterials, m => !m.IsReference);
-            Assert.Equal((MaterialType.SIM, "0700000999", Operator.FREE), (added.Material.MaterialType, added.Number, added.PhoneOperator.Operator));
+            Assert.Equal((MaterialType.SIM, "0700000999", Operator.Orange), (added.Material.MaterialType, added.Number, added.PhoneOperator.Operator));
         }
 
         [Fact]
