@@ -164,8 +164,8 @@ namespace GARNODOR.BusinessObject
         }
 
         /// <summary>
-        /// Setting OldVehicle also rewrites OldVehicleId through its setter, so a null oldVehicle
-        /// here turns a null OldVehicleId into 0.
+        /// Setting OldVehicle also rewrites OldVehicleId through its setter when the vehicle
+        /// changes, so removing it gives a null OldVehicleId.
         /// </summary>
         public Intervention(InterventionEntity entity, Person person, Registration oldVehicle = null)
             : this(entity, person)
@@ -485,10 +485,10 @@ namespace GARNODOR.BusinessObject
             set
             {
                 // Set reports whether the value changed; only then is OldVehicleId kept in step,
-                // giving 0 when the vehicle is removed.
+                // giving null when the vehicle is removed.
                 if (NotifyObjectExpression.Set(this, ref this.oldVehicle, value, nameof(OldVehicle)))
                 {
-                    this.OldVehicleId = value == null ? 0 : value.Id;
+                    this.OldVehicleId = value == null ? (int?)null : value.Id;
                 }
 
             }
@@ -777,8 +777,7 @@ namespace GARNODOR.BusinessObject
             entity.LORMEVEXDestinationLocationId = this.DestinationLocationId;
             entity.LORMEVEXLocationId = this.LocationId;
             entity.NewVehicleId = this.NewVehicleId;
-            // OldVehicleId can be 0 here rather than null after OldVehicle was set to null, and 0
-            // is stored as given.
+            // OldVehicleId is null here after OldVehicle was set to null, and is stored as given.
             entity.OldVehicleId = this.OldVehicleId;
             entity.NeedSwitchMaterial = this.NeedSwitchMaterial;
             entity.IsMaterialSent = this.IsMaterialSent;

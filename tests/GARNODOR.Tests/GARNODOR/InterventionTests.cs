@@ -71,11 +71,11 @@ namespace GARNODOR.Tests.GARNODOR
         }
 
         [Fact]
-        public void RemovingTheOldVehicle_WritesOldVehicleIdZero()
+        public void RemovingTheOldVehicle_WritesNoOldVehicleId()
         {
             var intervention = new Intervention(new InterventionEntity { OldVehicleId = 4 }, null, new Registration { Id = 4 });
             intervention.OldVehicle = null;
-            Assert.Equal(0, intervention.CreateEntity().OldVehicleId);
+            Assert.Null(intervention.CreateEntity().OldVehicleId);
         }
 
         [Theory]
