@@ -67,11 +67,10 @@ namespace GARNODOR.BusinessObject
         {
             get => phoneOperator; set
             {
-                // Clearing the operator stores 0, not null, and CreateEntity writes that 0 because
-                // ?? only falls back on null.
+                // Clearing the operator stores null, so CreateEntity writes no operator key.
                 if (this.Set(ref phoneOperator, value))
                 {
-                    phoneOperatorId = value == null ? 0 : value.Id;
+                    phoneOperatorId = value?.Id;
                 }
             }
         }

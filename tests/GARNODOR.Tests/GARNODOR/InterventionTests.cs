@@ -71,11 +71,15 @@ namespace GARNODOR.Tests.GARNODOR
         }
 
         [Fact]
-        public void RemovingTheOldVehicle_WritesNoOldVehicleId()
+        public void RemovingTheOldVehicleOrThePhoneOperator_WritesNoId()
         {
             var intervention = new Intervention(new InterventionEntity { OldVehicleId = 4 }, null, new Registration { Id = 4 });
             intervention.OldVehicle = null;
             Assert.Null(intervention.CreateEntity().OldVehicleId);
+
+            var material = new InterventionMaterial { PhoneOperator = new PhoneOperator { Id = 4 } };
+            material.PhoneOperator = null;
+            Assert.Null(material.CreateEntity().PhoneOperatorId);
         }
 
         [Theory]
