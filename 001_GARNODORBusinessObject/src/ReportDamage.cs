@@ -81,10 +81,10 @@ namespace GARNODOR.BusinessObject
             set
             {
                 // Set returns true only when the value changed, so the Base64 copy is rebuilt only
-                // on a real change. Convert.ToBase64String throws on a null array.
+                // on a real change. A null photo gives a null copy.
                 if (Set(ref photo, value, nameof(Photo)))
                 {
-                    PhotoBase64 = Convert.ToBase64String(Photo);
+                    PhotoBase64 = Photo == null ? null : Convert.ToBase64String(Photo);
                 }
             }
         }
