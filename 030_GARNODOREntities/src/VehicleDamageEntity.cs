@@ -2,7 +2,7 @@ namespace GARNODOR.Entities
 {
     /// <summary>
     /// Where the damage is. The app sends 0 front, 1 back, 2 middle; the validator accepts ERROR
-    /// up to UNKNOWN (the smaller of its two upper bounds).
+    /// up to BAD_PARK (the larger of its two upper bounds).
     /// </summary>
     public enum DamagePosition : byte
     {
@@ -22,7 +22,7 @@ namespace GARNODOR.Entities
 
     /// <summary>
     /// Kind of damage. The app sends 0 bodywork to 3 other; the validator accepts UNKNOWN up to
-    /// DEPRECIATIVE (the smallest of its three upper bounds).
+    /// BOTH_TYPE (the largest of its three upper bounds).
     /// </summary>
     public enum DamageKind : byte
     {

@@ -22,21 +22,17 @@ namespace GARNODOR.BusinessObject.Validation
 
         private void ValidateKind(DamageKind itemToValidate,string propertyName)
         {
-            // Three upper bounds are applied in turn. Any value above the smallest of them adds a
-            // Kind error, and it may add more than one.
+            // The largest of the three upper bounds is the limit, and a value above it adds one
+            // Kind error.
             ValidateByteLower((byte)itemToValidate, Convert.ToByte(DamageKind.UNKNOWN), propertyName, VehicleDamageValidationResource.Kind_Required);
-            ValidateByteUpper((byte)itemToValidate, Convert.ToByte(DamageKind.DEPRECIATIVE), propertyName, VehicleDamageValidationResource.Kind_Required);
-            ValidateByteUpper((byte)itemToValidate, Convert.ToByte(DamageKind.BOTH_TYPE), propertyName, VehicleDamageValidationResource.Kind_Required);
-            ValidateByteUpper((byte)itemToValidate, Convert.ToByte(DamageKind.MAINTENANCE), propertyName, VehicleDamageValidationResource.Kind_Required);
+            ValidateByteUpper((byte)itemToValidate, Math.Max(Convert.ToByte(DamageKind.DEPRECIATIVE), Math.Max(Convert.ToByte(DamageKind.BOTH_TYPE), Convert.ToByte(DamageKind.MAINTENANCE))), propertyName, VehicleDamageValidationResource.Kind_Required);
         }
 
         private void ValidatePosition(DamagePosition itemToValidate, string propertyName)
         {
-            // Position is checked against both UNKNOWN and BAD_PARK as upper bounds, so the
-            // smaller one is the effective limit.
+            // Position is checked against the larger of UNKNOWN and BAD_PARK as the upper bound.
             ValidateByteLower((byte)itemToValidate, Convert.ToByte(DamagePosition.ERROR), propertyName, VehicleDamageValidationResource.Position_Required);
-            ValidateByteUpper((byte)itemToValidate, Convert.ToByte(DamagePosition.UNKNOWN), propertyName, VehicleDamageValidationResource.Position_Required);
-            ValidateByteUpper((byte)itemToValidate, Convert.ToByte(DamagePosition.BAD_PARK), propertyName, VehicleDamageValidationResource.Position_Required);
+            ValidateByteUpper((byte)itemToValidate, Math.Max(Convert.ToByte(DamagePosition.UNKNOWN), Convert.ToByte(DamagePosition.BAD_PARK)), propertyName, VehicleDamageValidationResource.Position_Required);
         }
 
         private void ValidateSide(DamageSide itemToValidate, string propertyName)

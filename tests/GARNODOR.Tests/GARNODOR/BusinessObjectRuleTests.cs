@@ -69,9 +69,10 @@ namespace GARNODOR.Tests.GARNODOR
 
         [Theory]
         [InlineData(DamagePosition.UNKNOWN, DamageSide.UNKNOWN, DamageKind.DEPRECIATIVE, null)]
-        [InlineData((DamagePosition)4, DamageSide.ERROR, DamageKind.UNKNOWN, "Position")]
+        [InlineData(DamagePosition.BAD_PARK, DamageSide.UNKNOWN, DamageKind.BOTH_TYPE, null)]
+        [InlineData((DamagePosition)5, DamageSide.ERROR, DamageKind.UNKNOWN, "Position")]
         [InlineData(DamagePosition.ERROR, (DamageSide)3, DamageKind.UNKNOWN, "Side")]
-        [InlineData(DamagePosition.ERROR, DamageSide.ERROR, (DamageKind)5, "Kind")]
+        [InlineData(DamagePosition.ERROR, DamageSide.ERROR, (DamageKind)7, "Kind")]
         public void VehicleDamageValidation_ReportsEachBoundWithItsOwnMessage(DamagePosition position, DamageSide side, DamageKind kind, string key)
         {
             var validation = new VehicleDamage().ValidationService;
