@@ -62,7 +62,7 @@ namespace GARNODOR.BusinessObject
             {
                 if (Set(ref photo, value, nameof(Photo)))
                 {
-                    PhotoBase64 = Convert.ToBase64String(Photo);
+                    PhotoBase64 = Photo == null ? null : Convert.ToBase64String(Photo);
                 }
             }
         }
