@@ -69,10 +69,10 @@ namespace GARNODOR.Mobile.View.Control
             // label back to these values.
             initialY = (int)PlacerHolderEntry.Y;
             initialX = (int)PlacerHolderEntry.X;
-            // These handlers are on this view, not on CustomEntry, and each command receives this
+            // These handlers are on CustomEntry, and each command receives this
             // control as its parameter.
-            Focused += CommandEntryFocused;
-            Unfocused += CommandEntryUnfocused;
+            CustomEntry.Focused += CommandEntryFocused;
+            CustomEntry.Unfocused += CommandEntryUnfocused;
             CustomEntry.TextChanged += OnTextChanged;
         }
         public Keyboard KeyboardType
