@@ -72,10 +72,21 @@ namespace GARNODOR.Mobile.View.Control
 		public InterventionValidationSegmentedControl()
 		{
 			InitializeComponent();
+			GridItems.SizeChanged += (s, e) => MoveFrameToSelectedItem();
 		}
 		#endregion
 
 		#region Private methods
+		private void MoveFrameToSelectedItem()
+		{
+			int col = Items == null || SelectedItem == null ? -1 : Items.ToList().FindIndex(item => SelectedItem.Name.Equals(item.Name));
+			if (!isBusy && col >= 0 && GridItems.Width > 0)
+			{
+				SelectedFrame.TranslationX = GridItems.Width / Items.Count * col;
+				selectedFrameXCoordinate = SelectedFrame.TranslationX;
+			}
+		}
+
 		private static void UpdateSelectedItem(BindableObject bindable, object oldValue, object newValue)
 		{
 			var segmentedControl = bindable as InterventionValidationSegmentedControl;
@@ -126,6 +137,7 @@ namespace GARNODOR.Mobile.View.Control
 					label.GestureRecognizers.Add(tapGestureRecognizer);
 					segmentedControl.GridItems.Children.Add(label, i, 0);
 				}
+				segmentedControl.MoveFrameToSelectedItem();
 			}
 		}
 
@@ -189,6 +201,7 @@ namespace GARNODOR.Mobile.View.Control
 						int col = (Convert.ToInt32((SelectedFrame.TranslationX + SelectedFrame.Width) / SelectedFrame.Width)) - 1;
 						SelectedFrame.TranslateTo(GridItems.Children[col].X, SelectedFrame.Y, 350, Easing.CubicInOut);
 						(GridItems.Children[col] as Label).TextColor = Color.White;
+						SelectedItem = Items[col];
 						OnItemSelectedHandler?.Invoke(SelectedItem, new SelectedItemEventArgs() { SelectedItemIndex = col });
 						selectedFrameXCoordinate = SelectedFrame.TranslationX;
 						break;
