@@ -39,8 +39,8 @@ namespace GARNODOR.Mobile.View.Control
 
                 //Add comman on image
                 TapGestureRecognizer tapGestureRecognizerView = new TapGestureRecognizer() { Command = popinGenericLabelImageButton.ButtonCommand };
-                // The recognizer is added, not swapped: each non-null value attaches one more, and
-                // earlier ones stay on the image.
+                // The recognizer is swapped: earlier ones are removed before the new one is attached.
+                labelWithImage.RightImage.GestureRecognizers.Clear();
                 labelWithImage.RightImage.GestureRecognizers.Add(tapGestureRecognizerView);
 
                 // Without a value, Label is a resource key; with no entry the key itself is shown,
@@ -53,8 +53,8 @@ namespace GARNODOR.Mobile.View.Control
                 else
                 {
                     // The resource here is a format string whose {0} receives LabelValue; a
-                    // missing key hands string.Format a null format, which throws.
-                    labelWithImage.Label.Text = string.Format(Resx.AppResources.ResourceManager.GetString(popinGenericLabelImageButton.Label, Resx.AppResources.Culture), popinGenericLabelImageButton.LabelValue);
+                    // missing key falls back to the key itself as the format.
+                    labelWithImage.Label.Text = string.Format(Resx.AppResources.ResourceManager.GetString(popinGenericLabelImageButton.Label, Resx.AppResources.Culture) ?? popinGenericLabelImageButton.Label, popinGenericLabelImageButton.LabelValue);
                 }
             }
         }
