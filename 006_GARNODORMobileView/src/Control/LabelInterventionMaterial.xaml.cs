@@ -41,7 +41,7 @@ namespace GARNODOR.Mobile.View.Control
                 switch (interventionMaterial.Material.MaterialType)
                 {
                     case MaterialType.SIM:
-                        string phoneOperator = Resx.AppResources.ResourceManager.GetString(interventionMaterial?.PhoneOperator?.Operator.ToString(), Resx.AppResources.Culture);
+                        string phoneOperator = interventionMaterial.PhoneOperator == null ? null : Resx.AppResources.ResourceManager.GetString(interventionMaterial.PhoneOperator.Operator.ToString(), Resx.AppResources.Culture);
                         // Reads "<type> - <operator> - <number>", e.g. type text "SIM", operator
                         // text "Op" and number 12 give "SIM - Op - 12".
                         labelInterventionMaterial.Text = materialType + " - " + phoneOperator + " - " + interventionMaterial.Number;
