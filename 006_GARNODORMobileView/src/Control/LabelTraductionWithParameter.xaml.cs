@@ -44,8 +44,9 @@ namespace GARNODOR.Mobile.View.Control
                 else
                 {
                     // The translation is a format string whose {0} receives LabelValue; a missing
-                    // key gives string.Format a null format, which throws ArgumentNullException.
-                    labelWithImage.Label.Text = string.Format(Resx.AppResources.ResourceManager.GetString(popinGenericLabel.Label, Resx.AppResources.Culture), popinGenericLabel.LabelValue);
+                    // key shows the key itself.
+                    string format = Resx.AppResources.ResourceManager.GetString(popinGenericLabel.Label, Resx.AppResources.Culture);
+                    labelWithImage.Label.Text = format != null ? string.Format(format, popinGenericLabel.LabelValue) : popinGenericLabel.Label;
                 }
             }
         }
