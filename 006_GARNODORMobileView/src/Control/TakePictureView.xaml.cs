@@ -163,26 +163,32 @@ namespace GARNODOR.Mobile.View.Control
                 Loader.IsRunning = true;
                 Loader.IsVisible = true;
 
-                file = await CrossMedia.Current.TakePhotoAsync(new StoreCameraMediaOptions
+                try
                 {
-                    PhotoSize = PhotoSize.Small,
-                    SaveToAlbum = false
-                });
+                    file = await CrossMedia.Current.TakePhotoAsync(new StoreCameraMediaOptions
+                    {
+                        PhotoSize = PhotoSize.Small,
+                        SaveToAlbum = false
+                    });
 
-                if (file != null)
-                {
-                    TrashImageContainer.IsVisible = true;
-                    ImageTakenContainer.IsVisible = true;
+                    if (file != null)
+                    {
+                        TrashImageContainer.IsVisible = true;
+                        ImageTakenContainer.IsVisible = true;
 
-                    // Uses a factory so a fresh stream is opened each time the image loads.
-                    ImageTaken.Source = ImageSource.FromStream(() => file.GetStream());
+                        // Uses a factory so a fresh stream is opened each time the image loads.
+                        var imageBytes = File.ReadAllBytes(file.Path);
+                        ImageTaken.Source = ImageSource.FromStream(() => new MemoryStream(imageBytes));
+                    }
                 }
-
-                Loader.IsRunning = false;
-                Loader.IsVisible = false;
-                // The add button comes back whether or not a photo was taken, so a cancel returns
-                // to the starting state.
-                AddPhotoContainer.IsVisible = true;
+                finally
+                {
+                    Loader.IsRunning = false;
+                    Loader.IsVisible = false;
+                    // The add button comes back whether or not a photo was taken, so a cancel returns
+                    // to the starting state.
+                    AddPhotoContainer.IsVisible = true;
+                }
             }
 
             return file;
