@@ -34,9 +34,14 @@ namespace GARNODOR.Mobile.View.View.CheckIn
 		private static void UpdateDamageSummaryItem(BindableObject bindable, object oldValue, object newValue)
 		{
 			DamageSummaryItemView damageSummaryItemView = (DamageSummaryItemView)bindable;
-			// A null value (the default) would throw below, since the label text is built straight
+			// A null value (the default) clears the label text, since the text is built straight
 			// from its members.
 			VehicleDamage damageSummaryItem = (VehicleDamage)newValue;
+			if (damageSummaryItem == null)
+			{
+				damageSummaryItemView.DamageSummaryItemLabel.Text = string.Empty;
+				return;
+			}
 
 			// Each part is found by using the enum value's Text as a resource key, looked up in
 			// AppResources.Culture. The casts to byte mean a Position, Side or Kind value outside
