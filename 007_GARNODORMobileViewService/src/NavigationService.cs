@@ -245,11 +245,15 @@ namespace GARNODOR.Mobile.View.Service
             }
             catch (WebApiException apiEx)
             {
-                // A 401 signs the user out and returns to login. Other API errors are swallowed.
+                // A 401 signs the user out and returns to login. Other API errors open the error modal.
                 if (apiEx.StatusCode.Equals(HttpStatusCode.Unauthorized))
                 {
                     ClearToken();
                     await ClearNavigationStack();
+                }
+                else
+                {
+                    await InternalNavigateToAsync(typeof(ErrorViewModel), NavigationType.Modal, ErrorType.Default);
                 }
             }
             catch (Exception ex)
