@@ -205,8 +205,8 @@ namespace GARNODOR.Mobile.View.ViewModel.Detail
 
         private async Task GetFilesInformations()
         {
-            // Both dictionaries start as null. A NotFound on the first call leaves the second one
-            // null as well, so every reader must allow for null.
+            // Both dictionaries start as null. A NotFound leaves the matching dictionary null, so
+            // every reader must allow for null.
             oldVehicleFiles = null;
             newVehicleFiles = null;
 
@@ -214,7 +214,14 @@ namespace GARNODOR.Mobile.View.ViewModel.Detail
             {
                 if (Intervention?.OldVehicleId != null && Intervention.OldVehicleId != null)
                 {
-                    oldVehicleFiles = await vehicleDataAccess.GetFilesInformations(Intervention.OldVehicleId.Value);
+                    try
+                    {
+                        oldVehicleFiles = await vehicleDataAccess.GetFilesInformations(Intervention.OldVehicleId.Value);
+                    }
+                    catch (WebApiException webApiException) when (webApiException.StatusCode == HttpStatusCode.NotFound)
+                    {
+                        // File are empty
+                    }
                 }
 
                 if (Intervention?.NewVehicleId != null)
@@ -437,7 +444,7 @@ namespace GARNODOR.Mobile.View.ViewModel.Detail
 
                 try
                 {
-                    BusinessObject.File file = await vehicleDataAccess.GetFile(Intervention.NewVehicleId, fileWithoutContent.Id);
+                    BusinessObject.File file = await vehicleDataAccess.GetFile(oldVehicleFiles != null && oldVehicleFiles.ContainsValue(fileWithoutContent) ? Intervention.OldVehicleId.Value : Intervention.NewVehicleId, fileWithoutContent.Id);
 
                     fileService.CreatePDF(SettingsService.DirectoryPath, fileName, file.Content);
                 }
@@ -447,6 +454,11 @@ namespace GARNODOR.Mobile.View.ViewModel.Detail
                     ToastText = "PopinOpenPDF_GetFileError";
                     await NavigationService.PopinNavigateBackAsync();
                     return;
+                }
+                catch (Exception)
+                {
+                    await NavigationService.PopinNavigateBackAsync();
+                    throw;
                 }
 
                 // Closes the loader only after the file has been written, so OpenPDF reads a

@@ -2,14 +2,21 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Reflection;
 using System.Text;
 using System.Threading.Tasks;
+using DaldeZo.Library.WebApi.Client;
 using GARNODOR.BusinessObject;
+using GARNODOR.Entities;
+using GARNODOR.Mobile.IDataAccess;
 using GARNODOR.Mobile.View.IService;
 using GARNODOR.Mobile.View.ViewModel.Base;
+using GARNODOR.Mobile.View.ViewModel.Detail;
 using GARNODOR.WebApi.Client.V2;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
+using Fake = GARNODOR.Tests.App.ValidationStepRulesTests.Fake;
 
 namespace GARNODOR.Tests.App
 {
@@ -91,6 +98,22 @@ namespace GARNODOR.Tests.App
             await console.WaitFor("[launcher] would open file " + file);
             Assert.StartsWith("%PDF", System.IO.File.ReadAllText(file));
             await session.WaitForPage("DetailInterventionView");
+        }
+
+        [Fact]
+        public async Task Notices_OfAStockJobWhoseOldVehicleHasNone_AreTheNewVehicles()
+        {
+            var notFound = (WebApiException)Activator.CreateInstance(typeof(WebApiException), BindingFlags.NonPublic | BindingFlags.Instance, null,
+                new object[] { HttpStatusCode.NotFound, "" }, null);
+            var vehicles = Fake.Of<IVehicleDataAccess>((name, args) => (int)args[0] == 201
+                ? Task.FromException<Dictionary<int, BusinessObject.File>>(notFound)
+                : Task.FromResult(new Dictionary<int, BusinessObject.File> { [3] = new BusinessObject.File(3, "e-208 user manual.pdf", null) }));
+            var header = new DetailHeaderActionViewModel(Fake.Of<INavigationService>(), Fake.Of<IPopinNavigationService>(), Fake.Of<IInformationDataAccess>(),
+                Fake.Of<ISettingsService>(), Fake.Of<IPhoneDialerService>(), vehicles, Fake.Of<IValidationInterventionDataAccess>(), Fake.Of<IFileService>());
+
+            await header.InitializeAsync(new Intervention { Type = InterventionType.Stock, OldVehicleId = 201, NewVehicleId = 202 });
+
+            Assert.True(header.CanShowNotice());
         }
 
         [Fact]
