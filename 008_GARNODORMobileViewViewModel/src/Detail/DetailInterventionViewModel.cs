@@ -283,12 +283,15 @@ namespace GARNODOR.Mobile.View.ViewModel.Detail
             }
             else
             {
-                    // Reached for a null intervention as well, where this dereference throws; for
-                    // other types it lists only reference materials.
+                    // Reached for a null intervention as well, where the list text is left as is;
+                    // for other types it lists only reference materials.
                     this.EcoboxNumberVisible = true;
                     this.MaterialListVisible = true;
                     this.MaterialListSAVVisible = false;
-                    this.MaterialListString = string.Join(",", intervention.InterventionMaterials.Where(x => x.IsReference).Select(x => x.Material.MaterialType).ToList());
+                    if (intervention?.InterventionMaterials != null)
+                    {
+                        this.MaterialListString = string.Join(",", intervention.InterventionMaterials.Where(x => x.IsReference).Select(x => x.Material.MaterialType).ToList());
+                    }
 
             }
 
