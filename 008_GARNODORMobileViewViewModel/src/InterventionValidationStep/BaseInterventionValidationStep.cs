@@ -282,16 +282,14 @@ namespace GARNODOR.Mobile.View.ViewModel.InterventionValidationStep
                 catch (WebApiException e) when (e.ErrorCode == ((int)WebApiErrorCode.NO_OFFER) && e.ErrorMessage.StartsWith("Error D109"))
                 {
                     await ShowErrorMessage(ValidationInterventionExceptionType.BlackBoxRequestValidationError);
+                    InsertHistory(true, ValidationInterventionExceptionType.BlackBoxRequestValidationError);
                 }
                 catch (Exception e)
                 {
                     await ShowErrorMessage(ValidationInterventionExceptionType.NonApplicationError, "InterventionValidation_Title_ConnectivityDataError");
                     LoggerFactory.Log(e);
+                    InsertHistory(true);
                 }
-
-                // This runs on success too. InsertHistory(true) with the default key then adds a
-                // failure entry, so steps that add their own success entry get both.
-                InsertHistory(true);
             }, nameof(RunValidationErrorHandlerAsync));
         }
 

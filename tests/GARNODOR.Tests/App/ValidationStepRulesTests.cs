@@ -88,6 +88,20 @@ namespace GARNODOR.Tests.App
             }
         }
 
+        [Fact]
+        public async Task CanCheckThatSucceeds_AddsOnlyItsPassedEntryToTheHistory()
+        {
+            var validation = Fake.Of<IValidationInterventionDataAccess>((name, args) =>
+                name == nameof(IValidationInterventionDataAccess.CheckCanKilometerAvailable) ? Task.FromResult(true) : null);
+            var step = new CheckCanFunctionalityStep(Fake.Of<INavigationService>(), validation, Fake.Of<IPhoneDialerService>(),
+                Fake.Of<ISettingsService>(), Fake.Of<IInformationDataAccess>(), Fake.Of<IHistoricCodeValidationInterventionDataAccess>());
+            var history = new ObservableCollection<HistoryItem>();
+
+            await step.InitializeAsync(Tuple.Create(new Intervention { Id = 101 }, history, 12345));
+
+            Assert.True(Assert.Single(history).IsSuccess);
+        }
+
         private static WebApiException NoOffer(string message)
         {
             // The client builds these from a failed response; its constructor is internal.
