@@ -126,13 +126,18 @@ namespace GARNODOR.Mobile.View.ViewModel.InterventionValidationStep
                     case ValidationInterventionExceptionType.VPSendingPersonalConfigurationFailed:
                         AddHistoryItem(true, Resource.InterventionValidation_History_LastCommunicationDate_Step1);
                         AddHistoryItem(true, Resource.InterventionValidation_History_MinimalODEVersion_Step1);
-                        // Electric vehicles skip the stop, delete, reset, configuration,
-                        // immobilizer, lock and create-booking stages, so only the common prefix
-                        // is logged for them here.
+                        // Electric vehicles skip the stop, delete, immobilizer, lock and
+                        // create-booking stages, so only the reset and configuration stages
+                        // follow the common prefix for them here.
                         if (Intervention.VehicleMode != VehicleMode.Electricity)
                         {
                             AddHistoryItem(true, Resource.InterventionValidation_History_VehiclePreparation_StopStartedBooking);
                             AddHistoryItem(true, Resource.InterventionValidation_History_VehiclePreparation_DeleteBooking);
+                            AddHistoryItem(true, Resource.InterventionValidation_History_VehiclePreparation_ResetData);
+                            AddHistoryItem(false, Resource.InterventionValidation_History_VehiclePreparation_SendConfiguration);
+                        }
+                        else
+                        {
                             AddHistoryItem(true, Resource.InterventionValidation_History_VehiclePreparation_ResetData);
                             AddHistoryItem(false, Resource.InterventionValidation_History_VehiclePreparation_SendConfiguration);
                         }
