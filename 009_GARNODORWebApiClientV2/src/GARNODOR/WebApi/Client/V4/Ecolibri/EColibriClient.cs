@@ -88,11 +88,11 @@ namespace GARNODOR.WebApi.Client.V4.Ecolibri
 		public async Task<List<Intervention>> ListInterventionByDateAndIdWheeler(int idWheeler, int idClient, DateTime beginDate, DateTime endDate)
 		{
 			// "o" gives a round-trip ISO 8601 value; for a local time it includes "+hh:mm", and
-			// that "+" is not escaped here.
+			// that "+" is escaped here.
 			string parameter = "?";
 
-			parameter = parameter + "beginDate=" + beginDate.ToString("o") + "&";
-			parameter = parameter + "endDate=" + endDate.ToString("o") + "&";
+			parameter = parameter + "beginDate=" + Uri.EscapeDataString(beginDate.ToString("o")) + "&";
+			parameter = parameter + "endDate=" + Uri.EscapeDataString(endDate.ToString("o")) + "&";
 			parameter = parameter + $"idWheeler={idWheeler}&";
 			parameter = parameter + $"idClient={idClient}";
 
@@ -265,7 +265,7 @@ namespace GARNODOR.WebApi.Client.V4.Ecolibri
 			string parameter = "?";
 
 			parameter = parameter + "idClient=" + idClient.ToString() + "&";
-			parameter = parameter + "dateNeeded=" + dateNeeded.ToString("o") + "&";
+			parameter = parameter + "dateNeeded=" + Uri.EscapeDataString(dateNeeded.ToString("o")) + "&";
 
 			string json = await WebApiClient.GetFromQuery("ListVehicleByClientIdAndDate"
 				, parameter);
@@ -284,8 +284,8 @@ namespace GARNODOR.WebApi.Client.V4.Ecolibri
 		{
 			string parameter = "?";
 
-			parameter = parameter + "startDate=" + startDate.ToString("o") + "&";
-			parameter = parameter + "endDate=" + endDate.ToString("o");
+			parameter = parameter + "startDate=" + Uri.EscapeDataString(startDate.ToString("o")) + "&";
+			parameter = parameter + "endDate=" + Uri.EscapeDataString(endDate.ToString("o"));
 
 			string json = await WebApiClient.GetFromQuery("ListInterventionPlanifiedByDate"
 				, parameter);
