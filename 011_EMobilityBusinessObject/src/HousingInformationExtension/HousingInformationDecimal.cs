@@ -19,8 +19,8 @@ namespace EMobility.BusinessObject.HousingInformationExtension
     public override string GetStringValue() => Convert.ToDecimal(Value).ToString(CultureInfo.InvariantCulture);
 
     /// <summary>
-    /// Parsing here uses the current culture, unlike the invariant output above.
+    /// Parsing here uses the invariant culture, matching the output above.
     /// </summary>
-    protected override void SetValue(string value) => Value = Convert.ToDecimal(value);
+    protected override void SetValue(string value) => Value = Convert.ToDecimal(value, CultureInfo.InvariantCulture);
   }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
+using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using DaldeZo.Library.DateFormat;
@@ -147,6 +148,21 @@ namespace GARNODOR.Tests.EMobility
             Assert.IsType(expectedClass, info);
             Assert.Equal((type, Date), (info.Type, info.Date));
             Assert.Equal(expectedText, info.GetStringValue());
+        }
+
+        [Fact]
+        public void DecimalReading_IsReadAsWritten_WhateverTheCurrentCulture()
+        {
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal("12.5", new HousingInformationDecimal(HousingInformationEntityType.IntReading41, "12.5", Date).GetStringValue());
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]
