@@ -33,13 +33,15 @@ namespace EMobility.BusinessObject
         }
 
         /// <summary>
-        /// Housing and Booking are not restored from the entity, so the hidden ids stay 0 and null;
-        /// CreateEntity on an object built this way writes HousingId 0 and a null BookingId.
+        /// Housing and Booking are not restored from the entity; only their hidden ids are copied,
+        /// so CreateEntity on an object built this way writes the same HousingId and BookingId back.
         /// </summary>
         public HousingMessage(HousingMessageEntity housingMessageEntity)
             : this()
         {
             this.Id = housingMessageEntity.Id;
+            this.housingId = housingMessageEntity.HousingId;
+            this.bookingId = housingMessageEntity.BookingId;
             this.Content = housingMessageEntity.Content;
             this.CreatedDate = housingMessageEntity.CreatedDate;
             this.ConfirmDate = housingMessageEntity.ConfirmDate;
@@ -129,10 +131,9 @@ namespace EMobility.BusinessObject
             get { return this.booking; }
             set
             {
-                // Once a booking has been set, clearing it stores BookingId 0 rather than null;
-                // only an object that never had a booking keeps a null id.
+                // Clearing the booking stores a null BookingId.
                 if (NotifyObjectExpression.Set(this, ref this.booking, value, "Booking"))
-                    this.bookingId = value == null ? 0 : value.Id;
+                    this.bookingId = value == null ? (int?)null : value.Id;
             }
         }
 
