@@ -28,9 +28,12 @@ namespace DaldeZo.Library.Logger
 		{
 			// Duplicate subscriptions are ignored, but every call still returns a fresh
 			// unsubscriber for the same observer.
-			if (!observers.Contains(observer))
+			lock (observers)
 			{
-				observers.Add(observer);
+				if (!observers.Contains(observer))
+				{
+					observers.Add(observer);
+				}
 			}
 
 			return new LogUnsubscriber(observers, observer);
@@ -38,9 +41,12 @@ namespace DaldeZo.Library.Logger
 
 		public void Unsubscribe(ILogObserver observer)
 		{
-			if (observers.Contains(observer))
+			lock (observers)
 			{
-				observers.Remove(observer);
+				if (observers.Contains(observer))
+				{
+					observers.Remove(observer);
+				}
 			}
 		}
 
@@ -121,9 +127,15 @@ namespace DaldeZo.Library.Logger
 		/// </summary>
 		public async Task Log(LogInfo logInfo)
 		{
-			if (observers.Count > 0)
+			ILogObserver[] snapshot;
+			lock (observers)
 			{
-				foreach (var observer in observers)
+				snapshot = observers.ToArray();
+			}
+
+			if (snapshot.Length > 0)
+			{
+				foreach (var observer in snapshot)
 				{
 					await observer.Receive(logInfo);
 				}
@@ -166,9 +178,12 @@ namespace DaldeZo.Library.Logger
 					{
 						// Removes the observer even if another unsubscriber for it is still live,
 						// since duplicates share one list entry.
-						if (observer != null && observers.Contains(observer))
+						lock (observers)
 						{
-							observers.Remove(observer);
+							if (observer != null && observers.Contains(observer))
+							{
+								observers.Remove(observer);
+							}
 						}
 					}
 
