@@ -26,8 +26,9 @@ namespace Pantheon.BusinessObject
             Day = entity.Day;
             TimeStart = new DateTime(1, 1, 1, entity.TimeStart.Hours, entity.TimeStart.Minutes, 0);
             TimeStop = new DateTime(1, 1, 1, entity.TimeStop.Hours, entity.TimeStop.Minutes, 0);
-            // ValidationService is not assigned on this path, unlike the parameterless
+            // ValidationService is assigned on this path, as in the parameterless
             // constructor.
+            ValidationService = new CustomerWorkDayValidation();
             Customer = customer;
         }
 
