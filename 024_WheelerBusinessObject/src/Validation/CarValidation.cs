@@ -12,7 +12,8 @@ namespace Wheeler.BusinessObject.Validation
         public override bool Validate(CarEntity itemToValidate)
         {
             Clear();
-            // Only EnvironmentalClass is checked; ValidatePlaceNumber is not called from Validate.
+            // PlaceNumber and EnvironmentalClass are checked.
+            ValidatePlaceNumber(itemToValidate.PlaceNumber, nameof(itemToValidate.PlaceNumber), false);
             ValidateEnvironmentalClass(itemToValidate.EnvironmentalClass, nameof(itemToValidate.EnvironmentalClass), false);
             return IsValid;
         }
