@@ -28,26 +28,26 @@ namespace GARNODOR.WebApi.Client.V2.Admin
         /// </summary>
         public async Task<List<Billing>> GetExportInformations(BillingExportPostRequest request)
         {
-            string view = await WebApiClient.Post(string.Empty, request);
-            return view.Deserialize<List<Billing>>();
+            string json = await WebApiClient.Post(string.Empty, request);
+            return json.Deserialize<List<Billing>>();
         }
 
         public async Task<List<LPBilling>> GetExportLPInformations(BillingExportPostRequest request)
         {
-            string view = await WebApiClient.Post("ExportLP", request);
-            return view.Deserialize<List<LPBilling>>();
+            string json = await WebApiClient.Post("ExportLP", request);
+            return json.Deserialize<List<LPBilling>>();
         }
 
         public async Task<List<Distribution>> GetExportDistribution()
         {
-            string view = await WebApiClient.Get("ExportDistribution", string.Empty);
-            return view.Deserialize<List<Distribution>>();
+            string json = await WebApiClient.Get("ExportDistribution", string.Empty);
+            return json.Deserialize<List<Distribution>>();
         }
 
         public async Task<BillingExportTotal> GetTotalBilling(BillingTotalExportPostRequest request)
         {
-            string view = await WebApiClient.Post("GetTotalBilling", request);
-            return view.Deserialize<BillingExportTotal>();
+            string json = await WebApiClient.Post("GetTotalBilling", request);
+            return json.Deserialize<BillingExportTotal>();
         }
 
         #endregion

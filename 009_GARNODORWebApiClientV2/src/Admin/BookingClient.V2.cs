@@ -18,13 +18,13 @@ namespace GARNODOR.WebApi.Client.V2.Admin
         /// </summary>
         public async Task<global::EMobility.BusinessObject.Booking> GetBooking(Intervention intervention)
         {
-            string view = await WebApiClient.Post(string.Empty, intervention);
-            if (string.IsNullOrEmpty(view))
+            string json = await WebApiClient.Post(string.Empty, intervention);
+            if (string.IsNullOrEmpty(json))
             {
                 return null;
             }
 
-            return view.Deserialize<global::EMobility.BusinessObject.Booking>();
+            return json.Deserialize<global::EMobility.BusinessObject.Booking>();
         }
     }
 }

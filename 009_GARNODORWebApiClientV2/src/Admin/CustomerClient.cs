@@ -27,20 +27,20 @@ namespace GARNODOR.WebApi.Client.V2.Admin
         /// </summary>
         public async Task<Customer> Get(short id)
         {
-            string view = await WebApiClient.Get(string.Empty, id.ToString());
-            return view.Deserialize<Customer>();
+            string json = await WebApiClient.Get(string.Empty, id.ToString());
+            return json.Deserialize<Customer>();
         }
 
         public async Task<List<Customer>> List()
         {
-            string view = await WebApiClient.Get(string.Empty);
-            return view.Deserialize<List<Customer>>();
+            string json = await WebApiClient.Get(string.Empty);
+            return json.Deserialize<List<Customer>>();
         }
 
         public async Task<List<Customer>> ListActive()
         {
-            string view = await WebApiClient.Get("Active");
-            return view.Deserialize<List<Customer>>();
+            string json = await WebApiClient.Get("Active");
+            return json.Deserialize<List<Customer>>();
         }
 
         /// <summary>
@@ -48,8 +48,8 @@ namespace GARNODOR.WebApi.Client.V2.Admin
         /// </summary>
         public async Task<bool> IsEfleet(short customerId)
         {
-            string view = await WebApiClient.Get("IsEfleet", customerId.ToString());
-            return view.Deserialize<bool>();
+            string json = await WebApiClient.Get("IsEfleet", customerId.ToString());
+            return json.Deserialize<bool>();
         }
 
         #endregion

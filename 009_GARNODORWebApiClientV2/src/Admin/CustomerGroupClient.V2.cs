@@ -24,12 +24,12 @@ namespace GARNODOR.WebApi.Client.V2.Admin
 
         public async Task<CustomerGroup> Create(CustomerGroup itemToCreate)
         {
-            string view = await WebApiClient.Post(string.Empty, itemToCreate);
-            if (string.IsNullOrEmpty(view))
+            string json = await WebApiClient.Post(string.Empty, itemToCreate);
+            if (string.IsNullOrEmpty(json))
             {
                 return null;
             }
-            return view.Deserialize<CustomerGroup>();
+            return json.Deserialize<CustomerGroup>();
         }
 
         /// <summary>
@@ -43,13 +43,13 @@ namespace GARNODOR.WebApi.Client.V2.Admin
 
         public async Task<CustomerGroup> Get(int id)
         {
-            string view = await WebApiClient.Get(id.ToString(), string.Empty);
-            if (string.IsNullOrEmpty(view))
+            string json = await WebApiClient.Get(id.ToString(), string.Empty);
+            if (string.IsNullOrEmpty(json))
             {
                 return null;
             }
 
-            return view.Deserialize<CustomerGroup>();
+            return json.Deserialize<CustomerGroup>();
         }
 
         /// <summary>
@@ -58,13 +58,13 @@ namespace GARNODOR.WebApi.Client.V2.Admin
         /// </summary>
         public async Task<List<CustomerGroup>> List()
         {
-            string view = await WebApiClient.Get(string.Empty, string.Empty);
-            if (string.IsNullOrEmpty(view))
+            string json = await WebApiClient.Get(string.Empty, string.Empty);
+            if (string.IsNullOrEmpty(json))
             {
                 return null;
             }
 
-            return view.Deserialize<List<CustomerGroup>>();
+            return json.Deserialize<List<CustomerGroup>>();
         }
 
         /// <summary>
@@ -72,12 +72,12 @@ namespace GARNODOR.WebApi.Client.V2.Admin
         /// </summary>
         public async Task<CustomerGroup> Update(int id, CustomerGroup itemToUpdate)
         {
-            string view = await WebApiClient.Put(id.ToString(), itemToUpdate);
-            if (string.IsNullOrEmpty(view))
+            string json = await WebApiClient.Put(id.ToString(), itemToUpdate);
+            if (string.IsNullOrEmpty(json))
             {
                 return null;
             }
-            return view.Deserialize<CustomerGroup>();
+            return json.Deserialize<CustomerGroup>();
         }
 
         #endregion

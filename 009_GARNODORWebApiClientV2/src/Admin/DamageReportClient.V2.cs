@@ -25,13 +25,13 @@ namespace GARNODOR.WebApi.Client.V2.Admin
         /// </summary>
         public async Task<ReportDamage> GetFullReportDamage(int interventionId)
         {
-            string view = await WebApiClient.Get($"getFullReportDamage/{interventionId}");
-            if (string.IsNullOrEmpty(view))
+            string json = await WebApiClient.Get($"getFullReportDamage/{interventionId}");
+            if (string.IsNullOrEmpty(json))
             {
                 return null;
             }
 
-            return view.Deserialize<ReportDamage>();
+            return json.Deserialize<ReportDamage>();
         }
 
         #endregion

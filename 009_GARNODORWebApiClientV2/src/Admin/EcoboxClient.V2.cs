@@ -23,12 +23,12 @@ namespace GARNODOR.WebApi.Client.V2.Admin
 
         public async Task<Ecobox> Create(Ecobox itemToCreate)
         {
-            string view = await WebApiClient.Post(string.Empty, itemToCreate);
-            if (string.IsNullOrEmpty(view))
+            string json = await WebApiClient.Post(string.Empty, itemToCreate);
+            if (string.IsNullOrEmpty(json))
             {
                 return null;
             }
-            return view.Deserialize<Ecobox>();
+            return json.Deserialize<Ecobox>();
         }
 
         /// <summary>
@@ -37,23 +37,23 @@ namespace GARNODOR.WebApi.Client.V2.Admin
         /// </summary>
         public async Task<Ecobox> Delete(int id)
         {
-            string view = await WebApiClient.Delete(id.ToString(), string.Empty);
-            if (string.IsNullOrEmpty(view))
+            string json = await WebApiClient.Delete(id.ToString(), string.Empty);
+            if (string.IsNullOrEmpty(json))
             {
                 return null;
             }
-            return view.Deserialize<Ecobox>();
+            return json.Deserialize<Ecobox>();
         }
 
         public async Task<Ecobox> Get(int id)
         {
-            string view = await WebApiClient.Get(id.ToString(), string.Empty);
-            if (string.IsNullOrEmpty(view))
+            string json = await WebApiClient.Get(id.ToString(), string.Empty);
+            if (string.IsNullOrEmpty(json))
             {
                 return null;
             }
 
-            return view.Deserialize<Ecobox>();
+            return json.Deserialize<Ecobox>();
         }
 
         /// <summary>
@@ -61,13 +61,13 @@ namespace GARNODOR.WebApi.Client.V2.Admin
         /// </summary>
         public async Task<List<Ecobox>> List()
         {
-            string view = await WebApiClient.Get(string.Empty, string.Empty);
-            if (string.IsNullOrEmpty(view))
+            string json = await WebApiClient.Get(string.Empty, string.Empty);
+            if (string.IsNullOrEmpty(json))
             {
                 return null;
             }
 
-            return view.Deserialize<List<Ecobox>>();
+            return json.Deserialize<List<Ecobox>>();
         }
 
         /// <summary>
@@ -75,12 +75,12 @@ namespace GARNODOR.WebApi.Client.V2.Admin
         /// </summary>
         public async Task<Ecobox> Update(int id, Ecobox itemToUpdate)
         {
-            string view = await WebApiClient.Put(id.ToString(), itemToUpdate);
-            if (string.IsNullOrEmpty(view))
+            string json = await WebApiClient.Put(id.ToString(), itemToUpdate);
+            if (string.IsNullOrEmpty(json))
             {
                 return null;
             }
-            return view.Deserialize<Ecobox>();
+            return json.Deserialize<Ecobox>();
         }
 
         #endregion

@@ -21,9 +21,9 @@ namespace GARNODOR.WebApi.Client.V2.Admin
         /// </summary>
         public async Task<List<HistoricCodeValidationIntervention>> ListFromInterventionId(int interventionId)
         {
-            string view = await WebApiClient.GetFromQuery(interventionId.ToString(), string.Empty);
+            string json = await WebApiClient.GetFromQuery(interventionId.ToString(), string.Empty);
 
-            return view.Deserialize<List<HistoricCodeValidationIntervention>>();
+            return json.Deserialize<List<HistoricCodeValidationIntervention>>();
         }
     }
 }

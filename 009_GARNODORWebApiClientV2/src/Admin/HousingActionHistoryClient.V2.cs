@@ -27,12 +27,12 @@ namespace GARNODOR.WebApi.Client.V2.Admin
         /// </summary>
         public async Task<List<HousingActionHistory>> GetHousingHistoryByInterventionId(int interventionId)
         {
-            string view = await WebApiClient.Get(interventionId.ToString());
-            if (string.IsNullOrEmpty(view))
+            string json = await WebApiClient.Get(interventionId.ToString());
+            if (string.IsNullOrEmpty(json))
             {
                 return null;
             }
-            return view.Deserialize<List<HousingActionHistory>>();
+            return json.Deserialize<List<HousingActionHistory>>();
         }
 
         /// <summary>
@@ -40,13 +40,13 @@ namespace GARNODOR.WebApi.Client.V2.Admin
         /// </summary>
         public async Task<List<HousingActionHistory>> GetErrors(Intervention intervention)
         {
-            string view = await WebApiClient.Post("getErrors", intervention);
-            if (string.IsNullOrEmpty(view))
+            string json = await WebApiClient.Post("getErrors", intervention);
+            if (string.IsNullOrEmpty(json))
             {
                 return null;
             }
 
-            return view.Deserialize<List<HousingActionHistory>>();
+            return json.Deserialize<List<HousingActionHistory>>();
         }
 
         #endregion

@@ -19,14 +19,14 @@ namespace GARNODOR.WebApi.Client.V2.Admin
 
         public async Task<Intervention> ChangeTransferToUninstall(Intervention itemToUpdate)
         {
-            string view = await WebApiClient.Post("TransferToUninstall", itemToUpdate);
-            return view.Deserialize<Intervention>();
+            string json = await WebApiClient.Post("TransferToUninstall", itemToUpdate);
+            return json.Deserialize<Intervention>();
         }
 
         public async Task<Intervention> Create(Intervention itemToCreate)
         {
-            string view = await WebApiClient.Post(string.Empty, itemToCreate);
-            return view.Deserialize<Intervention>();
+            string json = await WebApiClient.Post(string.Empty, itemToCreate);
+            return json.Deserialize<Intervention>();
         }
 
         /// <summary>
@@ -35,8 +35,8 @@ namespace GARNODOR.WebApi.Client.V2.Admin
         /// </summary>
         public async Task<Intervention> Delete(int id, string comment)
         {
-            string view = await WebApiClient.DeleteFromQuery(id.ToString(), $"?comment={comment}");
-            return view.Deserialize<Intervention>();
+            string json = await WebApiClient.DeleteFromQuery(id.ToString(), $"?comment={comment}");
+            return json.Deserialize<Intervention>();
         }
 
         /// <summary>
@@ -53,8 +53,8 @@ namespace GARNODOR.WebApi.Client.V2.Admin
             query += $"needNotPlanned={needNotPlanned}&";
             query += $"needPlanned={needPlanned}";
 
-            string view = await WebApiClient.GetFromQuery("ExportInterventions", query);
-            return view.Deserialize<InterventionExport>();
+            string json = await WebApiClient.GetFromQuery("ExportInterventions", query);
+            return json.Deserialize<InterventionExport>();
         }
 
         /// <summary>
@@ -62,32 +62,32 @@ namespace GARNODOR.WebApi.Client.V2.Admin
         /// </summary>
         public async Task<Intervention> Get(int id, bool deepLoading)
         {
-            string view = await WebApiClient.GetFromQuery(id.ToString(), $"?deepLoading={deepLoading}");
-            return view.Deserialize<Intervention>();
+            string json = await WebApiClient.GetFromQuery(id.ToString(), $"?deepLoading={deepLoading}");
+            return json.Deserialize<Intervention>();
         }
 
         public async Task<List<ObjectHistoric>> GetHistoric(int id)
         {
-            string view = await WebApiClient.Get(id + "/Historic");
-            return view.Deserialize<List<ObjectHistoric>>();
+            string json = await WebApiClient.Get(id + "/Historic");
+            return json.Deserialize<List<ObjectHistoric>>();
         }
 
         public async Task<Intervention> GetInterventionFromVehicleId(int vehicleId)
         {
-            string view = await WebApiClient.GetFromQuery("GetInterventionFromVehicleId/" + vehicleId.ToString(), string.Empty);
-            return view.Deserialize<Intervention>();
+            string json = await WebApiClient.GetFromQuery("GetInterventionFromVehicleId/" + vehicleId.ToString(), string.Empty);
+            return json.Deserialize<Intervention>();
         }
 
         public async Task<Intervention> GetInterventionFromVehicleIdWithRenting(int vehicleId)
         {
-            string view = await WebApiClient.GetFromQuery("GetInterventionFromVehicleIdWithRenting/" + vehicleId.ToString(), string.Empty);
-            return view.Deserialize<Intervention>();
+            string json = await WebApiClient.GetFromQuery("GetInterventionFromVehicleIdWithRenting/" + vehicleId.ToString(), string.Empty);
+            return json.Deserialize<Intervention>();
         }
 
         public async Task<List<InterventionsStatistics>> GetStatistics()
         {
-            string view = await WebApiClient.Get("Statistics");
-            return view.Deserialize<List<InterventionsStatistics>>();
+            string json = await WebApiClient.Get("Statistics");
+            return json.Deserialize<List<InterventionsStatistics>>();
         }
 
         /// <summary>
@@ -100,8 +100,8 @@ namespace GARNODOR.WebApi.Client.V2.Admin
             query += $"startDate={startDate:o}&";
             query += $"endDate={endDate:o}";
 
-            string view = await WebApiClient.GetFromQuery(string.Empty, query);
-            return view.Deserialize<List<InterventionLightForList>>();
+            string json = await WebApiClient.GetFromQuery(string.Empty, query);
+            return json.Deserialize<List<InterventionLightForList>>();
         }
 
         public async Task<List<InterventionLightForList>> ListLight(DateTime startDate, DateTime endDate)
@@ -110,26 +110,26 @@ namespace GARNODOR.WebApi.Client.V2.Admin
             query += $"startDate={startDate:o}&";
             query += $"endDate={endDate:o}";
 
-            string view = await WebApiClient.GetFromQuery("ListLight", query);
-            return view.Deserialize<List<InterventionLightForList>>();
+            string json = await WebApiClient.GetFromQuery("ListLight", query);
+            return json.Deserialize<List<InterventionLightForList>>();
         }
 
         public async Task<InterventionExport> ListNotPlanned()
         {
-            string view = await WebApiClient.Get("ListNotPlanned");
-            return view.Deserialize<InterventionExport>();
+            string json = await WebApiClient.Get("ListNotPlanned");
+            return json.Deserialize<InterventionExport>();
         }
 
         public async Task<List<Intervention>> ListOrderedByCreatedDateOrUpdatedDate()
         {
-            string view = await WebApiClient.Get("ListInterventionOrderedByCreatedDateOrUpdatedDate", string.Empty);
-            return view.Deserialize<List<Intervention>>();
+            string json = await WebApiClient.Get("ListInterventionOrderedByCreatedDateOrUpdatedDate", string.Empty);
+            return json.Deserialize<List<Intervention>>();
         }
 
         public async Task<Intervention> Update(int id, Intervention itemToUpdate)
         {
-            string view = await WebApiClient.Put(id.ToString(), itemToUpdate);
-            return view.Deserialize<Intervention>();
+            string json = await WebApiClient.Put(id.ToString(), itemToUpdate);
+            return json.Deserialize<Intervention>();
         }
 
         /// <summary>
@@ -137,8 +137,8 @@ namespace GARNODOR.WebApi.Client.V2.Admin
         /// </summary>
         public async Task<Intervention> ChangeToNoShow(Intervention itemToUpdate, bool isCreation = false)
         {
-            string view = await WebApiClient.Post("ChangeToNoShow", itemToUpdate, isCreation.ToString());
-            return view.Deserialize<Intervention>();
+            string json = await WebApiClient.Post("ChangeToNoShow", itemToUpdate, isCreation.ToString());
+            return json.Deserialize<Intervention>();
         }
     }
 }

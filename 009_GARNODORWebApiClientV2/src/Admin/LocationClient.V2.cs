@@ -20,14 +20,14 @@ namespace GARNODOR.WebApi.Client.V2.Admin
         /// </summary>
         public async Task<LocationBase> CreateOrUpdate(Location itemToCreateOrUpdate)
         {
-            string view = await WebApiClient.Post(string.Empty, itemToCreateOrUpdate);
-            return view.Deserialize<LocationBase>();
+            string json = await WebApiClient.Post(string.Empty, itemToCreateOrUpdate);
+            return json.Deserialize<LocationBase>();
         }
 
         public async Task<LocationBase> Get(int id)
         {
-            string view = await WebApiClient.Get(id.ToString());
-            return view.Deserialize<LocationBase>();
+            string json = await WebApiClient.Get(id.ToString());
+            return json.Deserialize<LocationBase>();
         }
 
         /// <summary>
@@ -35,8 +35,8 @@ namespace GARNODOR.WebApi.Client.V2.Admin
         /// </summary>
         public async Task<List<LocationBase>> List(short idClient)
         {
-            string view = await WebApiClient.GetFromQuery(string.Empty, $"?idClient={idClient}");
-            return view.Deserialize<List<LocationBase>>();
+            string json = await WebApiClient.GetFromQuery(string.Empty, $"?idClient={idClient}");
+            return json.Deserialize<List<LocationBase>>();
         }
     }
 }

@@ -24,14 +24,14 @@ namespace GARNODOR.WebApi.Client.V2.Admin
 
         public async Task<List<Material>> GetRequiredMaterial()
         {
-            string view = await WebApiClient.Get("requiredMaterials");
-            return view.Deserialize<List<Material>>();
+            string json = await WebApiClient.Get("requiredMaterials");
+            return json.Deserialize<List<Material>>();
         }
 
         public async Task<List<Material>> List()
         {
-            string view = await WebApiClient.Get(string.Empty, string.Empty);
-            return view.Deserialize<List<Material>>();
+            string json = await WebApiClient.Get(string.Empty, string.Empty);
+            return json.Deserialize<List<Material>>();
         }
 
         /// <summary>
@@ -42,8 +42,8 @@ namespace GARNODOR.WebApi.Client.V2.Admin
         {
             string query = $"?housing={housing}";
 
-            string view = await WebApiClient.GetFromQuery("ListFromHousing", query);
-            return view.Deserialize<List<Material>>();
+            string json = await WebApiClient.GetFromQuery("ListFromHousing", query);
+            return json.Deserialize<List<Material>>();
         }
 
         #endregion

@@ -24,8 +24,8 @@ namespace GARNODOR.WebApi.Client.V2.Admin
 
         public async Task<Person> CreateOrUpdate(Person itemToCreateOrUpdate)
         {
-            string view = await WebApiClient.Post(string.Empty, itemToCreateOrUpdate);
-            return view.Deserialize<Person>();
+            string json = await WebApiClient.Post(string.Empty, itemToCreateOrUpdate);
+            return json.Deserialize<Person>();
         }
 
         /// <summary>
@@ -34,14 +34,14 @@ namespace GARNODOR.WebApi.Client.V2.Admin
         /// </summary>
         public async Task<Person> CreateOrUpdateAdmin(Person itemToCreateOrUpdate)
         {
-            string view = await WebApiClient.Post("CreateOrUpdateAdmin", itemToCreateOrUpdate);
-            return view.Deserialize<Person>();
+            string json = await WebApiClient.Post("CreateOrUpdateAdmin", itemToCreateOrUpdate);
+            return json.Deserialize<Person>();
         }
 
         public async Task<Person> Delete(int id)
         {
-            string view = await WebApiClient.Delete(id.ToString());
-            return view.Deserialize<Person>();
+            string json = await WebApiClient.Delete(id.ToString());
+            return json.Deserialize<Person>();
         }
 
         /// <summary>
@@ -49,8 +49,8 @@ namespace GARNODOR.WebApi.Client.V2.Admin
         /// </summary>
         public async Task<Person> DeleteAdmin(int id)
         {
-            string view = await WebApiClient.Delete(id + "/DeleteAdmin");
-            return view.Deserialize<Person>();
+            string json = await WebApiClient.Delete(id + "/DeleteAdmin");
+            return json.Deserialize<Person>();
         }
 
         /// <summary>
@@ -59,14 +59,14 @@ namespace GARNODOR.WebApi.Client.V2.Admin
         /// </summary>
         public async Task<Person> Get(int id)
         {
-            string view = await WebApiClient.Get(string.Empty, id.ToString());
-            return view.Deserialize<Person>();
+            string json = await WebApiClient.Get(string.Empty, id.ToString());
+            return json.Deserialize<Person>();
         }
 
         public async Task<Person> Get(string name)
         {
-            string view = await WebApiClient.Get(string.Empty, name);
-            return view.Deserialize<Person>();
+            string json = await WebApiClient.Get(string.Empty, name);
+            return json.Deserialize<Person>();
         }
 
         /// <summary>
@@ -74,20 +74,20 @@ namespace GARNODOR.WebApi.Client.V2.Admin
         /// </summary>
         public async Task<List<ObjectHistoric>> GetHistoric(int id)
         {
-            string view = await WebApiClient.Get(id + "/Historic");
-            return view.Deserialize<List<ObjectHistoric>>();
+            string json = await WebApiClient.Get(id + "/Historic");
+            return json.Deserialize<List<ObjectHistoric>>();
         }
 
         public async Task<List<Person>> List()
         {
-            string view = await WebApiClient.Get(string.Empty, string.Empty);
-            return view.Deserialize<List<Person>>();
+            string json = await WebApiClient.Get(string.Empty, string.Empty);
+            return json.Deserialize<List<Person>>();
         }
 
         public async Task<List<Person>> ListOrderedByCreatedDateOrUpdatedDate()
         {
-            string view = await WebApiClient.Get("ListPersonOrderedByCreatedDateOrUpdatedDate", string.Empty);
-            return view.Deserialize<List<Person>>();
+            string json = await WebApiClient.Get("ListPersonOrderedByCreatedDateOrUpdatedDate", string.Empty);
+            return json.Deserialize<List<Person>>();
         }
 
         #endregion

@@ -27,9 +27,9 @@ namespace GARNODOR.WebApi.Client.V2.Admin
         /// </summary>
         public async Task<List<PhoneOperator>> List()
         {
-            string view = await WebApiClient.Get(string.Empty, string.Empty);
+            string json = await WebApiClient.Get(string.Empty, string.Empty);
 
-            return view.Deserialize<List<PhoneOperator>>();
+            return json.Deserialize<List<PhoneOperator>>();
         }
 
         #endregion

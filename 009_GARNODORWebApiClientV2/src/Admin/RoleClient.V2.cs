@@ -27,8 +27,8 @@ namespace GARNODOR.WebApi.Client.V2.Admin
         /// </summary>
         public async Task<Dictionary<string, string>> List()
         {
-            string view = await WebApiClient.Get(string.Empty);
-            return view.Deserialize<Dictionary<string, string>>();
+            string json = await WebApiClient.Get(string.Empty);
+            return json.Deserialize<Dictionary<string, string>>();
         }
 
         #endregion
