@@ -47,8 +47,8 @@ namespace GARNODOR.Mobile.View.Control
                 // e.g. untranslated key "Foo" displays "Foo".
                 if (string.IsNullOrEmpty(popinGenericLabelImageButton.LabelValue))
                 {
-                    string ifNotFoundLabel = Resx.AppResources.ResourceManager.GetString(popinGenericLabelImageButton.Label, Resx.AppResources.Culture);
-                    labelWithImage.Label.Text = !string.IsNullOrEmpty(ifNotFoundLabel) ? ifNotFoundLabel : popinGenericLabelImageButton.Label;
+                    string translatedLabel = Resx.AppResources.ResourceManager.GetString(popinGenericLabelImageButton.Label, Resx.AppResources.Culture);
+                    labelWithImage.Label.Text = !string.IsNullOrEmpty(translatedLabel) ? translatedLabel : popinGenericLabelImageButton.Label;
                 }
                 else
                 {

@@ -49,8 +49,8 @@ namespace GARNODOR.Mobile.View.Control
                     case MaterialType.BadgeReader:
                         // The badge reader type's enum name is looked up the same way as the
                         // material type.
-                        string maxPayment = Resx.AppResources.ResourceManager.GetString(interventionMaterial?.BadgeReaderType.ToString(), Resx.AppResources.Culture);
-                        labelInterventionMaterial.Text = materialType + " - " + maxPayment + " - " + interventionMaterial.Number;
+                        string badgeReaderType = Resx.AppResources.ResourceManager.GetString(interventionMaterial?.BadgeReaderType.ToString(), Resx.AppResources.Culture);
+                        labelInterventionMaterial.Text = materialType + " - " + badgeReaderType + " - " + interventionMaterial.Number;
                         break;
                     default:
                         // Other material types show only type and number, e.g. "Type - 12".

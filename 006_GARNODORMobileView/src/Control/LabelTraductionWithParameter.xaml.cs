@@ -14,7 +14,7 @@ namespace GARNODOR.Mobile.View.Control
                                     declaringType: typeof(LabelTraductionWithParameter),
                                     defaultValue: null,
                                     defaultBindingMode: BindingMode.OneWay,
-                                    propertyChanged: UpdatePopinGenericLabelImageButton);
+                                    propertyChanged: UpdatePopinGenericLabel);
 
         public LabelTraductionWithParameter() : base()
         {
@@ -27,9 +27,9 @@ namespace GARNODOR.Mobile.View.Control
             set { SetValue(PopinGenericLabelProperty, value); }
         }
 
-        private static void UpdatePopinGenericLabelImageButton(BindableObject bindable, Object oldValue, Object newValue)
+        private static void UpdatePopinGenericLabel(BindableObject bindable, Object oldValue, Object newValue)
         {
-            LabelTraductionWithParameter labelWithImage = bindable as LabelTraductionWithParameter;
+            LabelTraductionWithParameter labelTraductionWithParameter = bindable as LabelTraductionWithParameter;
             PopinGenericLabel popinGenericLabel = (PopinGenericLabel)newValue;
             // A null value leaves the current text as it was.
             if (popinGenericLabel != null)
@@ -38,15 +38,15 @@ namespace GARNODOR.Mobile.View.Control
                 // translation exists.
                 if (string.IsNullOrEmpty(popinGenericLabel.LabelValue))
                 {
-                    string ifNotFoundLabel = Resx.AppResources.ResourceManager.GetString(popinGenericLabel.Label, Resx.AppResources.Culture);
-                    labelWithImage.Label.Text = !string.IsNullOrEmpty(ifNotFoundLabel) ? ifNotFoundLabel : popinGenericLabel.Label;
+                    string translatedLabel = Resx.AppResources.ResourceManager.GetString(popinGenericLabel.Label, Resx.AppResources.Culture);
+                    labelTraductionWithParameter.Label.Text = !string.IsNullOrEmpty(translatedLabel) ? translatedLabel : popinGenericLabel.Label;
                 }
                 else
                 {
                     // The translation is a format string whose {0} receives LabelValue; a missing
                     // key shows the key itself.
                     string format = Resx.AppResources.ResourceManager.GetString(popinGenericLabel.Label, Resx.AppResources.Culture);
-                    labelWithImage.Label.Text = format != null ? string.Format(format, popinGenericLabel.LabelValue) : popinGenericLabel.Label;
+                    labelTraductionWithParameter.Label.Text = format != null ? string.Format(format, popinGenericLabel.LabelValue) : popinGenericLabel.Label;
                 }
             }
         }
