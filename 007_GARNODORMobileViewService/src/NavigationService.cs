@@ -20,7 +20,7 @@ namespace GARNODOR.Mobile.View.Service
     {
         private readonly IAppVersionService appVersionService;
 
-        private readonly Type navigationPage;
+        private readonly Type navigationPageType;
 
         private readonly IPopupNavigation popinNavigation;
 
@@ -30,7 +30,7 @@ namespace GARNODOR.Mobile.View.Service
 
         public NavigationService(ISettingsService settingsService, IPopupNavigation popinNavigation, IAppVersionService appVersionService)
         {
-            this.navigationPage = typeof(NavigationPage);
+            this.navigationPageType = typeof(NavigationPage);
 
             this.settingsService = settingsService;
             this.popinNavigation = popinNavigation;
@@ -105,8 +105,8 @@ namespace GARNODOR.Mobile.View.Service
             else
             {
                 // Cleans up the view model of the page on top before popping it.
-                var page = Application.Current.MainPage!.Navigation.NavigationStack;
-                var vm = (BaseViewModel)page[page.Count - 1].BindingContext;
+                var navigationStack = Application.Current.MainPage!.Navigation.NavigationStack;
+                var vm = (BaseViewModel)navigationStack[navigationStack.Count - 1].BindingContext;
                 vm.CleanViewModel();
                 await Application.Current.MainPage!.Navigation.PopAsync();
             }
@@ -234,7 +234,7 @@ namespace GARNODOR.Mobile.View.Service
             }
             else
             {
-                Application.Current.MainPage = (Xamarin.Forms.Page)(NavigationPage)Activator.CreateInstance(this.navigationPage, page)!;
+                Application.Current.MainPage = (NavigationPage)Activator.CreateInstance(this.navigationPageType, page)!;
             }
 
             try

@@ -32,7 +32,7 @@ namespace GARNODOR.Mobile.View.Service
         {
             if (popinNavigation?.PopupStack?.Count > 0)
             {
-                return popinNavigation.PopupStack[popinNavigation.PopupStack.Count - 1].BindingContext as object;
+                return popinNavigation.PopupStack[popinNavigation.PopupStack.Count - 1].BindingContext;
             }
 
             return null;
@@ -40,7 +40,6 @@ namespace GARNODOR.Mobile.View.Service
 
         public void InitializeAsync(Dictionary<Type, Type> mappingDictionary)
         {
-            vvmPopinMappings = new Dictionary<Type, Type>();
             vvmPopinMappings = mappingDictionary;
         }
 
