@@ -58,10 +58,9 @@ namespace GARNODOR.Mobile.View.Service
                     var text = result.Content.ReadAsStringAsync().Result;
                     // Matches versions shaped like 1.23.45678: one or two digits, then two digits,
                     // then five digits.
-                    var regex = @"\d{1,2}\.\d{2}\.\d{5}";
-                    var matchList = new List<string>();
-                    Regex htmlCleaner = new Regex(regex, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Singleline);
-                    foreach (Match match in htmlCleaner.Matches(text))
+                    var versionPattern = @"\d{1,2}\.\d{2}\.\d{5}";
+                    Regex versionRegex = new Regex(versionPattern, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Singleline);
+                    foreach (Match match in versionRegex.Matches(text))
                     {
                         if (match.Success)
                         {
@@ -101,11 +100,11 @@ namespace GARNODOR.Mobile.View.Service
                 if (objResponse != null && objResponse.Count >= 1 && objResponse["resultCount"] != null &&
                     Convert.ToInt32(objResponse["resultCount"].ToString()) > 0)
                 {
-                    var appInfo = JsonConvert.DeserializeObject<List<object>>(objResponse["results"].ToString());
-                    if (appInfo != null && appInfo.Count > 0)
+                    var results = JsonConvert.DeserializeObject<List<object>>(objResponse["results"].ToString());
+                    if (results != null && results.Count > 0)
                     {
-                        var json2 = JsonConvert.DeserializeObject<Dictionary<string, object>>(appInfo[0].ToString());
-                        iOsStoreAppVersion = json2.ContainsKey("version") ? json2["version"].ToString() : string.Empty;
+                        var firstResult = JsonConvert.DeserializeObject<Dictionary<string, object>>(results[0].ToString());
+                        iOsStoreAppVersion = firstResult.ContainsKey("version") ? firstResult["version"].ToString() : string.Empty;
                     }
                 }
             }
