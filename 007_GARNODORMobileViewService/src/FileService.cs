@@ -47,10 +47,9 @@ namespace GARNODOR.Mobile.View.Service
 
         public async Task OpenPDF(string path, string fileName)
         {
-            string pdfFile = Path.Combine(path, fileName);
             await Launcher.OpenAsync(new OpenFileRequest
             {
-                File = new ReadOnlyFile(pdfFile)
+                File = new ReadOnlyFile(Path.Combine(path, fileName))
             });
         }
 
@@ -61,7 +60,6 @@ namespace GARNODOR.Mobile.View.Service
         private bool CheckFileInvalidity(GARNODOR.BusinessObject.File file, FileInfo fileInfo)
         {
             return file.UpdatedDate.HasValue
-                && file.UpdatedDate.HasValue
                 && file.UpdatedDate.Value > fileInfo.LastAccessTimeUtc;
         }
 
@@ -73,7 +71,7 @@ namespace GARNODOR.Mobile.View.Service
         {
             var idFromDownloadedFile = GetIdFromName(downloadedFile.Name);
 
-            if (idFromDownloadedFile.HasValue && idFromDownloadedFile.HasValue)
+            if (idFromDownloadedFile.HasValue)
             {
                 int fileId = idFromDownloadedFile.Value;
 
