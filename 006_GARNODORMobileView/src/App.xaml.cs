@@ -45,7 +45,7 @@ namespace GARNODOR.Mobile.View
             // resource culture.
             if (Device.RuntimePlatform == Device.iOS || Device.RuntimePlatform == Device.Android)
             {
-                // Device language and maui resource
+                // Device language and RESX resource
                 var ci = DependencyService.Get<ILocalize>().GetCurrentCultureInfo();
 
                 // Makes resource lookups use the device culture instead of the thread's default

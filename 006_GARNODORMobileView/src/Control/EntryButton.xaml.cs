@@ -214,7 +214,7 @@ namespace GARNODOR.Mobile.View.Control
         }
         private void OnTextChanged(object sender, TextChangedEventArgs e)
         {
-            // Equal values mean the change came from the bound Text (pushed in at 135), so
+            // Equal values mean the change came from the bound Text (pushed in by OnPropertyChanged), so
             // non-empty text set from outside floats the placeholder. While typing, Text still
             // holds the old value and this is skipped.
             if (CustomEntry.Text == Text && !string.IsNullOrEmpty(CustomEntry.Text))

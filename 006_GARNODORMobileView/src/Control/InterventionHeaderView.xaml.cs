@@ -9,7 +9,7 @@ namespace GARNODOR.Mobile.View.Control
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class InterventionHeaderView : ContentView
     {
-        uint animationSpeed = 300;
+        uint animationDuration = 300;
 
         public InterventionHeaderView()
         {
@@ -35,7 +35,7 @@ namespace GARNODOR.Mobile.View.Control
             // Opacity is set to 0 before showing so the panel fades in from transparent.
             InterventionInfo.Opacity = 0;
             InterventionInfo.IsVisible = true;
-            await InterventionInfo.FadeTo(1, animationSpeed);
+            await InterventionInfo.FadeTo(1, animationDuration);
         }
     }
 }

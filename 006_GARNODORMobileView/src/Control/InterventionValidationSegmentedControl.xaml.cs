@@ -155,8 +155,8 @@ namespace GARNODOR.Mobile.View.Control
 						label.TextColor = Color.LightGray;
 					}
 				}
-				var actualLabel = sender as Label;
-				var col = Grid.GetColumn(actualLabel);
+				var tappedLabel = sender as Label;
+				var col = Grid.GetColumn(tappedLabel);
 				// The frame slides to the tapped column's X first; the label turns white and
 				// listeners hear of the choice only after the 350 ms animation ends.
 				await SelectedFrame.TranslateTo(GridItems.Children[col].X, SelectedFrame.Y, 350, Easing.CubicInOut);
