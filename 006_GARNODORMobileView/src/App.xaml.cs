@@ -327,8 +327,7 @@ namespace GARNODOR.Mobile.View
         private void InitializeNavigation()
         {
             INavigationService naviService = Startup.ServiceProvider.GetRequiredService<INavigationService>();
-            Dictionary<Type, Type> dicoViewModelView = GetMappingViewModelView();
-            naviService.InitializeAsync(dicoViewModelView);
+            naviService.InitializeAsync(GetMappingViewModelView());
         }
 
         /// <summary>
