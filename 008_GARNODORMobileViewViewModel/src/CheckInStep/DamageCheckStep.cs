@@ -185,13 +185,13 @@ namespace GARNODOR.Mobile.View.ViewModel.CheckInStep
             else
             {
                 // Each selection is mapped by display text or value back to its check-in enum,
-                // then cast through int to the entity enum, so both enums must keep the same
-                // underlying numbers for the same meaning.
+                // then cast to the entity enum, so both enums must keep the same underlying
+                // numbers for the same meaning.
                 VehicleDamage newDamage = new VehicleDamage
                 {
-                    Side = (Entities.DamageSide)(int)CheckInDamageSide.FromText(SelectedDamageSide.Name).Value,
-                    Position = (Entities.DamagePosition)(int)CheckInDamagePosition.FromText(SelectedDamagePosition.Name).Value,
-                    Kind = (Entities.DamageKind)(int)CheckInDamageType.FromValue(SelectedDamageType.Value).Value,
+                    Side = (Entities.DamageSide)CheckInDamageSide.FromText(SelectedDamageSide.Name).Value,
+                    Position = (Entities.DamagePosition)CheckInDamagePosition.FromText(SelectedDamagePosition.Name).Value,
+                    Kind = (Entities.DamageKind)CheckInDamageType.FromValue(SelectedDamageType.Value).Value,
                     Comment = DamageComment
                 };
 

@@ -439,7 +439,7 @@ namespace GARNODOR.Mobile.View.ViewModel.InterventionValidationStep
                 await Task.Delay(SettingsService.APICallInterval);
                 if (!await RunValidationErrorToAllowRetry(async () =>
                 {
-                    housingAction = await housingActionDataAccess.GetHousingAction(Intervention.CurrentHousingInformation.HousingNumber, Intervention.Id, HousingActionTypeEntity.CLOSE) as HousingAction;
+                    housingAction = await housingActionDataAccess.GetHousingAction(Intervention.CurrentHousingInformation.HousingNumber, Intervention.Id, HousingActionTypeEntity.CLOSE);
                 }, attemptCount))
                 {
                     return;
@@ -494,7 +494,7 @@ namespace GARNODOR.Mobile.View.ViewModel.InterventionValidationStep
                     await Task.Delay(SettingsService.APICallInterval);
                     if (!await RunValidationErrorToAllowRetry(async () =>
                     {
-                        housingAction = await housingActionDataAccess.GetHousingAction(Intervention.CurrentHousingInformation.HousingNumber, Intervention.Id, HousingActionTypeEntity.OPEN) as HousingAction;
+                        housingAction = await housingActionDataAccess.GetHousingAction(Intervention.CurrentHousingInformation.HousingNumber, Intervention.Id, HousingActionTypeEntity.OPEN);
                     }, attemptCount))
                     {
                         return;
