@@ -185,7 +185,7 @@ namespace GARNODOR.Mobile.View.ViewModel.Detail
         {
             // This runs first because it sets InterventionValidationState, which the check below
             // reads; swapping the order would test the state left from the previous call.
-            var interventionStatus = await this.SetInterventionValidationState();
+            var checkInStatus = await this.SetInterventionValidationState();
 
             if (this.InterventionValidationState == InterventionStepState.Enabled)
             {
@@ -206,7 +206,7 @@ namespace GARNODOR.Mobile.View.ViewModel.Detail
                 this.InterventionValidationStatus = null;
             }
 
-            return interventionStatus;
+            return checkInStatus;
         }
 
         /// <summary>

@@ -139,17 +139,17 @@ namespace GARNODOR.Mobile.View.ViewModel.Detail
                 if (this.DetailContentViewModel != null && this.DetailContentViewModel.CurrentViewModel != null)
                 {
                     // Test first if we are in Intervention Etape page and if we are in historique page
-                    if (this.DetailContentViewModel.CurrentViewModel is InterventionValidationViewModel interventionView)
+                    if (this.DetailContentViewModel.CurrentViewModel is InterventionValidationViewModel interventionValidationViewModel)
                     {
                         // Back first closes an open step history, and only asks to abort the
                         // intervention when no history is shown.
-                        if (interventionView.CurrentStep != null && interventionView.CurrentStep.IsHistoryDisplayed)
+                        if (interventionValidationViewModel.CurrentStep != null && interventionValidationViewModel.CurrentStep.IsHistoryDisplayed)
                         {
-                            await interventionView.CurrentStep.HideHistory();
+                            await interventionValidationViewModel.CurrentStep.HideHistory();
                         }
                         else
                         {
-                            await interventionView.ShowAbortInterventionPopin(this.Intervention);
+                            await interventionValidationViewModel.ShowAbortInterventionPopin(this.Intervention);
                         }
                     }
                     else if (this.DetailContentViewModel.CurrentViewModel is MaterialModificationViewModel materialModificationViewModel)

@@ -164,7 +164,7 @@ namespace GARNODOR.Mobile.View.ViewModel.InterventionValidationStep
             // events dated from 10:00:00.
             DateTime firstRequestDateWithDelay = firstRequestDate.AddSeconds(-SettingsService.DelaySecondForEmobility);
             AddHistoryItem(true, "InterventionValidation_History_CheckKitEasyWay_StopBooking", null);
-            bool keyBoxHasError = false;
+            bool isKeyBoxConnected = false;
             int attemptCount = 0;
             HousingInformation housingInformation = null;
             checkKeyBoxFunctionality = true;
@@ -181,17 +181,16 @@ namespace GARNODOR.Mobile.View.ViewModel.InterventionValidationStep
                     housingInformation = await ValidationInterventionDataAccess.CheckKeyBoxFunctionality(Intervention.Id);
                     if (housingInformation != null && firstRequestDateWithDelay <= housingInformation.Date && housingInformation.Type == EMobility.Entities.HousingInformationEntityType.KeyBoxConnected)
                     {
-                        keyBoxHasError = true;
+                        isKeyBoxConnected = true;
                     }
                 }, attemptCount) == false)
                 { return; }
 
-            } while (keyBoxHasError == false && attemptCount < SettingsService.APICallLimit);
+            } while (!isKeyBoxConnected && attemptCount < SettingsService.APICallLimit);
 
-            if (keyBoxHasError)
+            if (isKeyBoxConnected)
             {
-                // Despite the variable name, keyBoxHasError being true is the success path: the
-                // box connected and the user is asked to insert the card.
+                // The box connected: the user is asked to insert the card.
                 AddHistoryItem(true, "InterventionValidation_History_CheckKitEasyWay_ErrorKeyBox", null);
                 DisplayType = InterventionValidationDisplayType.Warning;
                 ButtonType = InterventionValidationButtonType.Warning;
@@ -203,8 +202,7 @@ namespace GARNODOR.Mobile.View.ViewModel.InterventionValidationStep
                 // sent to App Center to help diagnose clock mismatches.
                 await ShowErrorMessage(ValidationInterventionExceptionType.NoErrorOnDevice);
                 InsertHistory(true, ValidationInterventionExceptionType.NoErrorOnDevice);
-                var e = new Exception("Error 800, CheckKitEasyWayFunctionality");
-                Crashes.TrackError(e, properties: new Dictionary<string, string>
+                Crashes.TrackError(new Exception("Error 800, CheckKitEasyWayFunctionality"), properties: new Dictionary<string, string>
                 {
                     { "OurDate", firstRequestDateWithDelay.ToString("O")},
                     { "EmobDate", housingInformation == null ? "housingInformation null" : housingInformation.Date.ToString("O")}

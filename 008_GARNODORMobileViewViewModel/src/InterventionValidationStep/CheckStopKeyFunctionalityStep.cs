@@ -161,7 +161,7 @@ namespace GARNODOR.Mobile.View.ViewModel.InterventionValidationStep
 
             AddHistoryItem(true, $"InterventionValidation_History_CheckStopKey_StopBooking");
 
-            var stopKeyHasError = false;
+            var isStopConfirmed = false;
             var attemptCount = 0;
 
             EMobility.BusinessObject.HousingInformation housingInformation = null;
@@ -182,7 +182,7 @@ namespace GARNODOR.Mobile.View.ViewModel.InterventionValidationStep
                     {
                         if (housingInformation.Type == EMobility.Entities.HousingInformationEntityType.CLIENT_ABANDON)
                         {
-                            stopKeyHasError = true;
+                            isStopConfirmed = true;
                         }
                     }
                 }, attemptCount);
@@ -193,9 +193,9 @@ namespace GARNODOR.Mobile.View.ViewModel.InterventionValidationStep
                     // timeout handling below.
                     return;
                 }
-            } while (!stopKeyHasError && attemptCount < SettingsService.APICallLimit);
+            } while (!isStopConfirmed && attemptCount < SettingsService.APICallLimit);
 
-            if (stopKeyHasError)
+            if (isStopConfirmed)
             {
                 AddHistoryItem(true, $"InterventionValidation_History_CheckStopKey_ErrorStopKey");
                 DisplayType = InterventionValidationDisplayType.Text;

@@ -264,7 +264,7 @@ namespace GARNODOR.Mobile.View.ViewModel.InterventionValidationStep
         /// Polls the preparation status; the pair's key is the overall status and its value names
         /// the stage that failed.
         /// </summary>
-        private async Task CheckStepState(bool hasStopIntervention, bool hasDeleteIntervention)
+        private async Task CheckStepState(bool hasStopBooking, bool hasDeleteBooking)
         {
             attemptCount = 0;
             // Starts as BeingProcessed so a result that was never assigned keeps the loop going
@@ -282,7 +282,7 @@ namespace GARNODOR.Mobile.View.ViewModel.InterventionValidationStep
                 await Task.Delay(SettingsService.APICallInterval);
                 // A false result from the retry handler ends the step without logging a success or
                 // a stage failure here.
-                if (await RunValidationErrorToAllowRetry(async () => prepareVehicleResult = await housingActionDataAccess.CheckPrepareVehicle(Intervention.CurrentHousingInformation.HousingNumber, Intervention.Id, hasStopIntervention, hasDeleteIntervention), attemptCount) == false)
+                if (await RunValidationErrorToAllowRetry(async () => prepareVehicleResult = await housingActionDataAccess.CheckPrepareVehicle(Intervention.CurrentHousingInformation.HousingNumber, Intervention.Id, hasStopBooking, hasDeleteBooking), attemptCount) == false)
                     return;
             }
             while (prepareVehicleResult.Key == HousingActionStatusEntity.BeingProcessed && attemptCount < SettingsService.APICallLimit);
