@@ -14,11 +14,11 @@ namespace GARNODOR.Mobile.Helper
             var assemblyName = assembly.GetName().Name;
             // Resource names join assembly name, folder and file with dots, e.g. App, Data, a.txt
             // gives App.Data.a.txt.
-            var address = string.IsNullOrEmpty(subFolder)
+            var resourceName = string.IsNullOrEmpty(subFolder)
                 ? assemblyName + "."+ filename
                 : assemblyName + "." + subFolder + "." + filename;
 
-            using Stream stream = assembly.GetManifestResourceStream(address);
+            using Stream stream = assembly.GetManifestResourceStream(resourceName);
             using StreamReader reader = new StreamReader(stream, Encoding.UTF8);
             return await reader.ReadToEndAsync();
         }
