@@ -51,10 +51,7 @@ namespace GARNODOR.WebApi.Client.V2
 		public async Task<string> ForgottenPassword(ApplicationUserModel applicationUserModel)
 		{
 			// The raw server reply is returned without deserializing, and may be empty.
-			string json =
-				await WebApiClient.Post("ForgottenPassword", applicationUserModel);
-
-			return json;
+			return await WebApiClient.Post("ForgottenPassword", applicationUserModel);
 		}
 
 		/// <summary>

@@ -156,10 +156,9 @@ namespace GARNODOR.WebApi.Client.V2
 
             if (string.IsNullOrEmpty(stringResult))
             {
-                // A literal 0 converts to any enum, so this equals default: zero status paired
-                // with PrepareVehicle when the reply is empty.
+                // An empty reply gives the PENDING status paired with PrepareVehicle.
                 return new KeyValuePair<HousingActionStatusEntity, HousingActionTypeEntity>(
-                    0,
+                    HousingActionStatusEntity.PENDING,
                     HousingActionTypeEntity.PrepareVehicle);
             }
 
@@ -180,10 +179,10 @@ namespace GARNODOR.WebApi.Client.V2
 
             if (string.IsNullOrEmpty(stringResult))
             {
-                // An empty reply falls back to a zero status with PrepareVehicle, like the other
-                // prepare checks.
+                // An empty reply falls back to the PENDING status with PrepareVehicle, like the
+                // other prepare checks.
                 return new KeyValuePair<HousingActionStatusEntity, HousingActionTypeEntity>(
-                    0,
+                    HousingActionStatusEntity.PENDING,
                     HousingActionTypeEntity.PrepareVehicle);
             }
 
