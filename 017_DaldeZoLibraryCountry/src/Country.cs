@@ -77,10 +77,10 @@ namespace DaldeZo.Library.Country
             // This treats the two-letter language name as a country code, for example "de" or
             // "fr", so that country is moved to the front. The remaining entries keep the
             // dictionary's enumeration order.
-            var i = dic.ContainsKey(language) ? dic[language] : null;
-            if (i != null)
+            var languageCountry = dic.ContainsKey(language) ? dic[language] : null;
+            if (languageCountry != null)
             {
-                result.Add(language, i);
+                result.Add(language, languageCountry);
                 foreach (var country in dic.Where(obj => obj.Key != language))
                 {
                     result.Add(country.Key, country.Value);
@@ -162,11 +162,11 @@ namespace DaldeZo.Library.Country
                     var numericCode = line_splited[5];
 
                     // Every code in the base file needs a matching embedded flag image.
-                    using (var stream2 = Assembly.GetExecutingAssembly().GetManifestResourceStream("DaldeZo.Library.Country.flag." + code + ".png"))
+                    using (var flagStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("DaldeZo.Library.Country.flag." + code + ".png"))
                     {
-                        var imgArray = new byte[stream2.Length];
+                        var imgArray = new byte[flagStream.Length];
                         // A single Read call is relied on to fill the whole buffer.
-                        stream2.Read(imgArray, 0, imgArray.Length);
+                        flagStream.Read(imgArray, 0, imgArray.Length);
 
                         // Dictionary.Add throws on a repeated code, so each code may appear only
                         // once per file.
@@ -191,10 +191,10 @@ namespace DaldeZo.Library.Country
                         // ignored.
                         if (listCountry.ContainsKey(code))
                         {
-                            var countryInither = listCountry[code];
+                            var baseCountry = listCountry[code];
                             // The translated entry shares the same flag byte array as the base
                             // entry.
-                            var country = new Country(code, name, countryInither.Latitude, countryInither.Longitude, countryInither.Flag, countryInither.PhoneIdentificator, countryInither.NumericCode);
+                            var country = new Country(code, name, baseCountry.Latitude, baseCountry.Longitude, baseCountry.Flag, baseCountry.PhoneIdentificator, baseCountry.NumericCode);
 
                             listCountryLanguage[file.Key].Add(code, country);
                         }
