@@ -296,15 +296,15 @@ namespace EMobility.BusinessObject
         /// <returns>String.</returns>
         public override string ToString()
         {
-            string err = "HousingType=" + this.HousingType + "|HousingNumber=" + this.HousingNumber;
+            string description = "HousingType=" + this.HousingType + "|HousingNumber=" + this.HousingNumber;
             // The booking code and dates are appended only when a code is present, so a parameter
             // without a code logs housing data alone.
             if (!string.IsNullOrEmpty(this.BookingCode))
             {
-                err += "|BookingCode=" + this.BookingCode + "|StartDate=" + Format.ToSortableDateTime(this.StartDate) + "|EndDate=" + Format.ToSortableDateTime(this.EndDate);
+                description += "|BookingCode=" + this.BookingCode + "|StartDate=" + Format.ToSortableDateTime(this.StartDate) + "|EndDate=" + Format.ToSortableDateTime(this.EndDate);
             }
 
-            return err;
+            return description;
         }
     }
 }

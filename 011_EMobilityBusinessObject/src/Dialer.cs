@@ -174,10 +174,9 @@ namespace EMobility.BusinessObject
         {
             // The date is concatenated with its default string form, which follows the current
             // culture rather than the sortable format used elsewhere.
-            string err = "Name=" + this.Name
+            return "Name=" + this.Name
                 + "|Number=" + this.Number
                 + "|LastConnectionDate=" + this.LastConnectionDate;
-            return err;
         }
     }
 }

@@ -179,8 +179,7 @@ namespace EMobility.BusinessObject
         {
             // Housing and dialer are inserted through their own string forms, so a null one
             // appears as an empty value.
-            var err = "CreatedDate=" + this.CreatedDate + "|Housing=" + this.Housing + "|Dialer=" + this.Dialer;
-            return err;
+            return "CreatedDate=" + this.CreatedDate + "|Housing=" + this.Housing + "|Dialer=" + this.Dialer;
         }
     }
 }
