@@ -53,8 +53,8 @@ namespace GARNODOR.BusinessObject.Validation
 
     private void ValidateStatus(HousingActionStatusEntity itemToValidate, string propertyName)
     {
-      // Status values 0 to 2 are accepted, so the default value 0 passes.
-      ValidateByteRange((byte)itemToValidate, 0, 2, propertyName, HousingActionValidationResource.Status_Required);
+      // Statuses PENDING to FAILED are accepted, so the default PENDING passes.
+      ValidateByteRange((byte)itemToValidate, (byte)HousingActionStatusEntity.PENDING, (byte)HousingActionStatusEntity.FAILED, propertyName, HousingActionValidationResource.Status_Required);
     }
   }
 }

@@ -50,7 +50,7 @@ namespace GARNODOR.BusinessObject.Validation
 
     private void ValidateStatus(HousingActionStatusEntity itemToValidate, string propertyName)
     {
-      ValidateByteRange((byte)itemToValidate, 0, 2, propertyName, HousingActionValidationResource.Status_Required);
+      ValidateByteRange((byte)itemToValidate, (byte)HousingActionStatusEntity.PENDING, (byte)HousingActionStatusEntity.FAILED, propertyName, HousingActionValidationResource.Status_Required);
     }
   }
 }

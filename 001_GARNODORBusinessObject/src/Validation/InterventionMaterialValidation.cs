@@ -69,8 +69,7 @@ namespace GARNODOR.BusinessObject.Validation
             {
                 // The enum is converted to a byte for the range check, from REALSTICS_S up to
                 // MY_SCOOT.
-                byte itemToValidate_1 = Convert.ToByte(itemToValidate);
-                ValidateByteRange(itemToValidate_1, (byte)HousingTypeEntityEnum.REALSTICS_S, (byte)HousingTypeEntityEnum.MY_SCOOT, propertyName, InterventionMaterialValidationResource.HousingType_Unbound);
+                ValidateByteRange(Convert.ToByte(itemToValidate), (byte)HousingTypeEntityEnum.REALSTICS_S, (byte)HousingTypeEntityEnum.MY_SCOOT, propertyName, InterventionMaterialValidationResource.HousingType_Unbound);
             }
         }
 

@@ -238,9 +238,8 @@ namespace GARNODOR.BusinessObject.Validation
         private void ValidateStatus(InterventionStatus itemToValidate, DateTime? startDate, string propertyName, bool clearDictionary = true)
         {
             ClearDictionary(clearDictionary);
-            byte itemToValidate_1 = Convert.ToByte(itemToValidate);
             // The start-date rules apply only when the status is within range, up to CANCELED.
-            if (ValidateByteMax(itemToValidate_1, (byte)InterventionStatus.CANCELED, propertyName, InterventionValidationResource.InterventionStatus_Invalid))
+            if (ValidateByteMax(Convert.ToByte(itemToValidate), (byte)InterventionStatus.CANCELED, propertyName, InterventionValidationResource.InterventionStatus_Invalid))
             {
                 // A started intervention cannot be UNKNOWN, and one without a start date cannot be
                 // IN_PROGRESS.
@@ -259,16 +258,13 @@ namespace GARNODOR.BusinessObject.Validation
         private void ValidateType(InterventionType itemToValidate, string propertyName, bool clearDictionary = true)
         {
             ClearDictionary(clearDictionary);
-            byte itemToValidate_1 = Convert.ToByte(itemToValidate);
-            ValidateByteRange(itemToValidate_1, (byte)InterventionType.CHANGE_ODE_SEALED_BOX, (byte)InterventionType.VEH_TO_VEH, propertyName, InterventionValidationResource.InterventionType_Invalid);
+            ValidateByteRange(Convert.ToByte(itemToValidate), (byte)InterventionType.CHANGE_ODE_SEALED_BOX, (byte)InterventionType.VEH_TO_VEH, propertyName, InterventionValidationResource.InterventionType_Invalid);
         }
 
         private void ValidateVehicleMode(VehicleMode vehicleMode,string propertyName,bool clearDictionary = true)
         {
             ClearDictionary(clearDictionary);
-            byte itemToValidate_1 = Convert.ToByte(vehicleMode);
-            // The upper bound is the literal 6, not an enum member.
-            ValidateByteRange(itemToValidate_1, (byte)VehicleMode.BUSINESS_CAR, 6, propertyName, InterventionValidationResource.VehicleMode_Invalid);
+            ValidateByteRange(Convert.ToByte(vehicleMode), (byte)VehicleMode.BUSINESS_CAR, (byte)VehicleMode.EColibri, propertyName, InterventionValidationResource.VehicleMode_Invalid);
         }
     }
 }

@@ -28,7 +28,7 @@ namespace Wheeler.BusinessObject.Validation
         {
             ClearDictionary(clearDictionary);
             // The minimum is 1, so a place number of 0 adds an error.
-            _ = ValidateIntMin((int)itemToValidate, 1, propertyName, Resources.CarResource.PlaceNumber_Length);
+            _ = ValidateIntMin(itemToValidate, 1, propertyName, Resources.CarResource.PlaceNumber_Length);
         }
 
         /// <summary>
