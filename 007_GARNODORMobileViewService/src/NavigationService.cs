@@ -243,22 +243,15 @@ namespace GARNODOR.Mobile.View.Service
                 // before its data loads.
                 await (page.BindingContext as BaseViewModel).InitializeAsync(parameter);
             }
-            catch (WebApiException apiEx)
+            catch (WebApiException apiEx) when (apiEx.StatusCode.Equals(HttpStatusCode.Unauthorized))
             {
-                // A 401 signs the user out and returns to login. Other API errors open the error modal.
-                if (apiEx.StatusCode.Equals(HttpStatusCode.Unauthorized))
-                {
-                    ClearToken();
-                    await ClearNavigationStack();
-                }
-                else
-                {
-                    await InternalNavigateToAsync(typeof(ErrorViewModel), NavigationType.Modal, ErrorType.Default);
-                }
+                // A 401 signs the user out and returns to login.
+                ClearToken();
+                await ClearNavigationStack();
             }
             catch (Exception ex)
             {
-                // Any other failure opens the error modal.
+                // Any other failure, other API errors included, opens the error modal.
                 await InternalNavigateToAsync(typeof(ErrorViewModel), NavigationType.Modal, ErrorType.Default);
             }
         }
