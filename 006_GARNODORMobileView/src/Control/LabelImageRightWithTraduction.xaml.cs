@@ -53,8 +53,9 @@ namespace GARNODOR.Mobile.View.Control
                 else
                 {
                     // The resource here is a format string whose {0} receives LabelValue; a
-                    // missing key falls back to the key itself as the format.
-                    labelWithImage.Label.Text = string.Format(Resx.AppResources.ResourceManager.GetString(popinGenericLabelImageButton.Label, Resx.AppResources.Culture) ?? popinGenericLabelImageButton.Label, popinGenericLabelImageButton.LabelValue);
+                    // missing key shows the key itself.
+                    string format = Resx.AppResources.ResourceManager.GetString(popinGenericLabelImageButton.Label, Resx.AppResources.Culture);
+                    labelWithImage.Label.Text = format != null ? string.Format(format, popinGenericLabelImageButton.LabelValue) : popinGenericLabelImageButton.Label;
                 }
             }
         }
