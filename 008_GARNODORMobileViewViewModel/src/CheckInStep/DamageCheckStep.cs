@@ -366,9 +366,9 @@ namespace GARNODOR.Mobile.View.ViewModel.CheckInStep
         {
             KeyValuePair<bool, Intervention> result = await validationInterventionDataAccess.SetVehicleSheet(Intervention.Id);
 
-            // The intervention is refreshed from the returned value even when the operation
-            // reports failure, and only then is the failure raised, so local state matches the
-            // server before the exception propagates.
+            // The intervention is refreshed from the returned value, if any, even when the
+            // operation reports failure, and only then is the failure raised, so local state
+            // matches the server before the exception propagates.
             if (result.Value != null)
             {
                 Intervention.Status = result.Value.Status;
@@ -383,11 +383,11 @@ namespace GARNODOR.Mobile.View.ViewModel.CheckInStep
                     }
                 }
                 UpdateIntervention(Intervention);
+            }
 
-                if (!result.Key)
-                {
-                    throw new Exception();
-                }
+            if (!result.Key)
+            {
+                throw new Exception();
             }
         }
 

@@ -77,11 +77,11 @@ namespace GARNODOR.Mobile.View.ViewModel.InterventionValidationStep
             }
             else
             {
-                DisplayType = InterventionValidationDisplayType.None;
                 // An interrupted intervention requires a non-empty comment; without one the press
-                // does nothing, and the display is left as None.
+                // does nothing, and the comment screen stays.
                 if (!isInterventionInterrupted || !string.IsNullOrEmpty(TextInput))
                 {
+                    DisplayType = InterventionValidationDisplayType.None;
                     await RunValidationErrorHandlerAsync(EndIntervention);
                 }
             }

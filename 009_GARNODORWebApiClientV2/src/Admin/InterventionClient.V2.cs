@@ -30,25 +30,26 @@ namespace GARNODOR.WebApi.Client.V2.Admin
         }
 
         /// <summary>
-        /// The comment is put into the query without URL encoding, so characters such as &amp; or #
-        /// in it would split or cut off the query.
+        /// The comment is URL-encoded into the query, so characters such as &amp; or # reach the
+        /// server as written.
         /// </summary>
         public async Task<Intervention> Delete(int id, string comment)
         {
-            string json = await WebApiClient.DeleteFromQuery(id.ToString(), $"?comment={comment}");
+            string json = await WebApiClient.DeleteFromQuery(id.ToString(), $"?comment={Uri.EscapeDataString(comment)}");
             return json.Deserialize<Intervention>();
         }
 
         /// <summary>
         /// A null date formats as empty, giving for example startDate=&amp;endDate=... A set date
-        /// uses the round-trip "o" format, such as 2020-01-31T00:00:00.0000000.
+        /// uses the round-trip "o" format, such as 2020-01-31T00:00:00.0000000, URL-encoded so that a
+        /// local date's + offset is kept.
         /// </summary>
         public async Task<InterventionExport> ExportInterventions(DateTime? startDate, DateTime? endDate, short customerId, bool needNotPlanned, bool needPlanned)
         {
             // Parameters are joined with &; the last one has no trailing separator.
             string query = "?";
-            query += $"startDate={startDate:o}&";
-            query += $"endDate={endDate:o}&";
+            query += $"startDate={Uri.EscapeDataString(startDate?.ToString("o") ?? string.Empty)}&";
+            query += $"endDate={Uri.EscapeDataString(endDate?.ToString("o") ?? string.Empty)}&";
             query += $"customerId={customerId}&";
             query += $"needNotPlanned={needNotPlanned}&";
             query += $"needPlanned={needPlanned}";
@@ -91,14 +92,14 @@ namespace GARNODOR.WebApi.Client.V2.Admin
         }
 
         /// <summary>
-        /// Both dates are required here and formatted with "o"; the route is empty, while ListLight
+        /// Both dates are required here, formatted with "o" and URL-encoded; the route is empty, while ListLight
         /// uses its own route with the same query.
         /// </summary>
         public async Task<List<InterventionLightForList>> List(DateTime startDate, DateTime endDate)
         {
             string query = "?";
-            query += $"startDate={startDate:o}&";
-            query += $"endDate={endDate:o}";
+            query += $"startDate={Uri.EscapeDataString(startDate.ToString("o"))}&";
+            query += $"endDate={Uri.EscapeDataString(endDate.ToString("o"))}";
 
             string json = await WebApiClient.GetFromQuery(string.Empty, query);
             return json.Deserialize<List<InterventionLightForList>>();
@@ -107,8 +108,8 @@ namespace GARNODOR.WebApi.Client.V2.Admin
         public async Task<List<InterventionLightForList>> ListLight(DateTime startDate, DateTime endDate)
         {
             string query = "?";
-            query += $"startDate={startDate:o}&";
-            query += $"endDate={endDate:o}";
+            query += $"startDate={Uri.EscapeDataString(startDate.ToString("o"))}&";
+            query += $"endDate={Uri.EscapeDataString(endDate.ToString("o"))}";
 
             string json = await WebApiClient.GetFromQuery("ListLight", query);
             return json.Deserialize<List<InterventionLightForList>>();

@@ -1,8 +1,14 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using GARNODOR.BusinessObject;
 using GARNODOR.Entities;
+using GARNODOR.Mobile.IDataAccess;
+using GARNODOR.Mobile.View.IService;
+using GARNODOR.Mobile.View.ViewModel.CheckInStep;
 using GARNODOR.WebApi.Client.V2;
+using Fake = GARNODOR.Tests.App.ValidationStepRulesTests.Fake;
 using Xunit;
 
 namespace GARNODOR.Tests.App
@@ -72,6 +78,27 @@ namespace GARNODOR.Tests.App
             // The app sends left as 1, middle as 2 and a mechanical defect as 1.
             Assert.Equal((1, 2, 1, "Scratch on the door"), ((int)damage.Side, (int)damage.Position, (int)damage.Kind, damage.Comment));
             Assert.NotEmpty(damage.Photo);
+        }
+
+        [Fact]
+        public async Task VehicleSheetUpdateThatFails_WithNoIntervention_LeavesTheReportOpen()
+        {
+            var statuses = new List<StatusDamageReport>();
+            var reports = Fake.Of<IDamageReportDataAccess>((name, args) =>
+            {
+                if (name == nameof(IDamageReportDataAccess.SetStatus))
+                {
+                    statuses.Add((StatusDamageReport)args[1]);
+                }
+                return null;
+            });
+            // The sheet update answers false with no intervention, as the client does for an empty reply.
+            var step = new DamageCheckStep(Fake.Of<INavigationService>(), Fake.Of<ISettingsService>(), Fake.Of<IInformationDataAccess>(),
+                reports, Fake.Of<IDamageDataAccess>(), Fake.Of<IValidationInterventionDataAccess>());
+            await step.InitializeAsync(new Intervention { Id = 102 });
+
+            await Assert.ThrowsAsync<Exception>(step.No);
+            Assert.Empty(statuses);
         }
 
         [Theory]

@@ -102,6 +102,25 @@ namespace GARNODOR.Tests.App
             Assert.True(Assert.Single(history).IsSuccess);
         }
 
+        [Fact]
+        public async Task InterruptedClose_PressedBeforeAComment_KeepsTheCommentScreen_AndEndsNothing()
+        {
+            bool ended = false;
+            var validation = Fake.Of<IValidationInterventionDataAccess>((name, args) =>
+            {
+                ended |= name == nameof(IValidationInterventionDataAccess.EndIntervention);
+                return null;
+            });
+            var step = new CloseInterventionValidationStep(Fake.Of<INavigationService>(), validation, Fake.Of<IPhoneDialerService>(),
+                Fake.Of<ISettingsService>(), Fake.Of<IInformationDataAccess>(), Fake.Of<IHistoricCodeValidationInterventionDataAccess>());
+            await step.InitializeAsync(Tuple.Create(new Intervention { Id = 101 }, new ObservableCollection<HistoryItem>(), true));
+
+            await step.Action();
+
+            Assert.Equal(InterventionValidationDisplayType.Comment, step.DisplayType);
+            Assert.False(ended);
+        }
+
         private static WebApiException NoOffer(string message)
         {
             // The client builds these from a failed response; its constructor is internal.

@@ -1,10 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using GARNODOR.BusinessObject;
 using GARNODOR.Entities;
 using GARNODOR.IdentityModel;
+using GARNODOR.Tests.WebApiClient;
 using GARNODOR.WebApi.Client.V2;
 using LORMEVEX.BusinessObject;
 using Xunit;
@@ -43,6 +46,22 @@ namespace GARNODOR.Tests.Clients
             Assert.Single(await client.List(DateTime.Today, DateTime.Today.AddDays(7)));
             Assert.Equal(created.Id, (await client.Delete(created.Id, "Cancelled")).Id);
             Assert.Null(await client.Get(created.Id, false));
+        }
+
+        [Fact]
+        public async Task Interventions_QueryValues_ReachTheServerAsWritten()
+        {
+            var queries = new List<NameValueCollection>();
+            using var loopback = new LoopbackServer(context => { queries.Add(context.Request.QueryString); return "null"; });
+            var client = new Admin.InterventionClient(loopback.Url, string.Empty);
+            // A local date's round-trip form ends with its offset, such as +01:00.
+            DateTime start = DateTime.Now;
+
+            await client.List(start, start.AddDays(7));
+            await client.Delete(1, "Tyres & rims #2 + 50%");
+
+            Assert.Equal(start, DateTime.Parse(queries[0]["startDate"], CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind));
+            Assert.Equal("Tyres & rims #2 + 50%", queries[1]["comment"]);
         }
 
         [Fact]
