@@ -92,8 +92,8 @@ namespace GARNODOR.WebApi.Client.V2.Admin
         }
 
         /// <summary>
-        /// Both dates are required here, formatted with "o" and URL-encoded; the route is empty, while ListLight
-        /// uses its own route with the same query.
+        /// Both dates are required here, formatted with "o" and URL-encoded; the route is empty,
+        /// while ListLight uses its own route with the same query.
         /// </summary>
         public async Task<List<InterventionLightForList>> List(DateTime startDate, DateTime endDate)
         {
