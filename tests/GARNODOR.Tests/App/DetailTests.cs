@@ -154,7 +154,8 @@ namespace GARNODOR.Tests.App
 
             session.Tap("SIM CARD");
 
-            var lines = await session.WaitFor("Material used");
+            // The popin's rows may be drawn after its title.
+            var lines = await session.Screen.WaitForAsync(shown => shown.Any(line => line.Contains("Material used")) && shown.Any(line => line.Contains("SIM card supplied by the technicians")), AppSession.Timeout);
             Assert.Contains(lines, line => line.Contains("SIM card supplied by the technicians"));
         }
 
