@@ -154,8 +154,8 @@ namespace Xamarin.Forms.Headless
             }
         }
 
-        public Task<IReadOnlyList<string>> WaitForTextAsync(string text, TimeSpan timeout)
-            => WaitForAsync(shown => shown.Any(line => line.Contains(text, StringComparison.OrdinalIgnoreCase)), timeout);
+        public Task<IReadOnlyList<string>> WaitForTextAsync(TimeSpan timeout, params string[] texts)
+            => WaitForAsync(shown => texts.All(text => shown.Any(line => line.Contains(text, StringComparison.OrdinalIgnoreCase))), timeout);
 
         /// <summary>
         /// Runs one typed command (tap N, type N TEXT, back, or an empty line); gives what to tell the

@@ -134,8 +134,7 @@ namespace GARNODOR.Tests.App
             await session.SignIn();
 
             session.Tap("Badge number");
-            // The popin's rows may be drawn after its title.
-            IReadOnlyList<string> lines = await session.Screen.WaitForAsync(shown => shown.Any(line => line.Contains("Badges")) && shown.Any(line => line.Trim().EndsWith("04E5F6A7B8")), AppSession.Timeout);
+            IReadOnlyList<string> lines = await session.WaitFor("Badges", "04E5F6A7B8");
             Assert.Contains(lines, line => line.Trim().EndsWith("04E5F6A7B8"));
             session.Tap("[ Close ]");
             await session.WaitForPage("InterventionsView");

@@ -67,7 +67,10 @@ namespace GARNODOR.Tests.App
             return session;
         }
 
-        public Task<IReadOnlyList<string>> WaitFor(string text) => Screen.WaitForTextAsync(text, Timeout);
+        /// <summary>
+        /// Waits until one screen shows every text (a popin's rows may be drawn after its title).
+        /// </summary>
+        public Task<IReadOnlyList<string>> WaitFor(params string[] texts) => Screen.WaitForTextAsync(Timeout, texts);
 
         public Task<IReadOnlyList<string>> WaitForPage(string pageName) => Screen.WaitForAsync(lines => lines.Count > 0 && lines[0].Contains(pageName), Timeout);
 

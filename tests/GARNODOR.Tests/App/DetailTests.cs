@@ -154,8 +154,7 @@ namespace GARNODOR.Tests.App
 
             session.Tap("SIM CARD");
 
-            // The popin's rows may be drawn after its title.
-            var lines = await session.Screen.WaitForAsync(shown => shown.Any(line => line.Contains("Material used")) && shown.Any(line => line.Contains("SIM card supplied by the technicians")), AppSession.Timeout);
+            var lines = await session.WaitFor("Material used", "SIM card supplied by the technicians");
             Assert.Contains(lines, line => line.Contains("SIM card supplied by the technicians"));
         }
 
